@@ -1,0 +1,66 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Npgsql;
+
+// Uses the running site as a browser would: keeps the session cookie, reads a page's form and posts it back.
+public class Browser
+{
+    public static readonly Uri Site = new(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/oa/");
+    readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() });
+    public string Html;
+    public Uri Url;
+
+    public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Site, path)));
+
+    // Posts the page's form with its current values, the changed ones and the button (or __EVENTTARGET).
+    public string Post(Dictionary<string, string> set = null, string button = null, string eventTarget = null)
+    {
+        var form = Fields();
+        foreach (var kv in set ?? new()) form[kv.Key] = kv.Value;
+        if (button != null) form[button] = "x";
+        if (eventTarget != null) form["__EVENTTARGET"] = eventTarget;
+        var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+        var req = new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = new FormUrlEncodedContent(form) };
+        return Send(req);
+    }
+
+    public Dictionary<string, string> Fields()
+    {
+        var form = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html, "<input([^>]*)>"))
+        {
+            string a(string n) => Regex.Match(m.Groups[1].Value, n + "=\"([^\"]*)\"") is { Success: true } x ? WebUtility.HtmlDecode(x.Groups[1].Value) : null;
+            var type = a("type") ?? "text";
+            if (a("name") == null || type == "submit" || type == "image") continue;
+            if ((type == "checkbox" || type == "radio") && !m.Value.Contains("checked")) continue;
+            form[a("name")] = a("value") ?? (type == "checkbox" ? "on" : "");
+        }
+        foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            var opt = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            if (!opt.Success) opt = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+            if (opt.Success) form[m.Groups[1].Value] = WebUtility.HtmlDecode(opt.Groups[1].Value);
+        }
+        return form;
+    }
+
+    string Send(HttpRequestMessage req)
+    {
+        var res = http.Send(req);
+        Url = res.RequestMessage.RequestUri;
+        Html = res.Content.ReadAsStringAsync().Result;
+        if (!res.IsSuccessStatusCode) throw new Exception($"{(int)res.StatusCode} {Url}\n{Html}");
+        return Html;
+    }
+
+    public static object Scalar(string sql, params object[] args)
+    {
+        using var db = new NpgsqlConnection(Environment.GetEnvironmentVariable("PG_CONNECTION") ?? "Host=127.0.0.1;Username=oa;Password=oa;Database=oa");
+        db.Open();
+        using var cmd = new NpgsqlCommand(sql, db);
+        foreach (var v in args) cmd.Parameters.Add(new NpgsqlParameter { Value = v });
+        return cmd.ExecuteScalar();
+    }
+}
