@@ -49,6 +49,7 @@ events {}
 http {
   access_log off;
   client_max_body_size 20m;
+  charset utf-8;
   server {
     listen 127.0.0.1:8080;
     root $ROOT/src;
@@ -64,7 +65,7 @@ NGINX
 nginx -c "$RUN/nginx.conf"
 
 for i in $(seq 1 120); do
-  if curl -sf -o /dev/null http://127.0.0.1:8080/oa/Pub/PubMsg.aspx; then
+  if curl -sf -o /dev/null http://127.0.0.1:8080/oa/Index.aspx; then
     echo "site up: http://127.0.0.1:8080/oa/"
     exit 0
   fi

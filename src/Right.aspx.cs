@@ -13,7 +13,7 @@ namespace ralralix.Webs
 	/// <summary>
 	/// Right 的摘要说明。
 	/// </summary>
-	public class Right : ralralix.Webs.PageBase
+	public class Right : ralralix.PageBase
 	{
  
 		protected System.Web.UI.WebControls.DataList dgPubishBullitin;

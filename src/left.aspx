@@ -1,0 +1,9 @@
+<%@ Page language="c#" Codebehind="left.aspx.cs" AutoEventWireup="true" Inherits="ralralix.Webs.left" %>
+<html>
+<body>
+<p><%= username %><br><%= str_date %></p>
+<ul>
+<li><a href="Main.aspx?id=1" target="main">信息发布</a></li>
+</ul>
+</body>
+</html>
