@@ -4,6 +4,7 @@
 <p><%= username %><br><%= str_date %></p>
 <ul>
 <li><a href="Main.aspx?id=1" target="main">信息发布</a></li>
+<li><a href="Main.aspx?id=2" target="main">其他管理</a></li>
 </ul>
 </body>
 </html>
