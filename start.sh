@@ -53,6 +53,12 @@ http {
   server {
     listen 127.0.0.1:8080;
     root $ROOT/src;
+    # the static pages that the program writes (ArchivesMg/HtmlFd) carry their own charset
+    location ~ ^/oa/(.+\.htm)\$ {
+      alias $ROOT/src/\$1;
+      default_type text/html;
+      charset off;
+    }
     location /oa/ {
       include /etc/nginx/fastcgi_params;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

@@ -5,6 +5,8 @@
 <ul>
 <li><a href="Main.aspx?id=1" target="main">信息发布</a></li>
 <li><a href="Main.aspx?id=2" target="main">其他管理</a></li>
+<li><a href="Main.aspx?id=3" target="main">公文管理</a></li>
+<li><a href="Main.aspx?id=4" target="main">数据维护</a></li>
 </ul>
 </body>
 </html>

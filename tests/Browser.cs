@@ -1,11 +1,13 @@
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Text;
 using Npgsql;
 
 // Uses the running site as a browser would: keeps the session cookie, reads a page's form and posts it back.
 public class Browser
 {
     public static readonly Uri Site = new(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/oa/");
+    static Browser() => Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() });
     public string Html;
     public Uri Url;
@@ -22,6 +24,13 @@ public class Browser
         var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
         var req = new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = new FormUrlEncodedContent(form) };
         return Send(req);
+    }
+
+    // The __doPostBack target of the first link with this text after the marker.
+    public string Target(string after, string text)
+    {
+        var rest = Html[Html.IndexOf(after)..];
+        return Regex.Match(rest, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\"[^>]*>" + text + "<").Groups[1].Value;
     }
 
     public Dictionary<string, string> Fields()
@@ -50,7 +59,9 @@ public class Browser
     {
         var res = http.Send(req);
         Url = res.RequestMessage.RequestUri;
-        Html = res.Content.ReadAsStringAsync().Result;
+        var bytes = res.Content.ReadAsByteArrayAsync().Result;
+        var charset = res.Content.Headers.ContentType?.CharSet ?? Regex.Match(Encoding.Latin1.GetString(bytes), "charset=([\\w-]+)").Groups[1].Value;
+        Html = Encoding.GetEncoding(charset == "" ? "utf-8" : charset).GetString(bytes);
         if (!res.IsSuccessStatusCode) throw new Exception($"{(int)res.StatusCode} {Url}\n{Html}");
         return Html;
     }

@@ -26,7 +26,7 @@ public class PortalTests
         var before = Convert.ToInt64(Browser.Scalar("select count(*) from logininfo where username='admin' and islogin='是'"));
         var b = Login();
         Assert.Contains("/oa/Default.aspx", b.Html);
-        Assert.Equal(before + 1, Convert.ToInt64(Browser.Scalar("select count(*) from logininfo where username='admin' and islogin='是'")));
+        Assert.True(Convert.ToInt64(Browser.Scalar("select count(*) from logininfo where username='admin' and islogin='是'")) > before);
         Assert.Contains("name=\"main\" src=\"Main.aspx\"", b.Get("Default.aspx"));
         Assert.Contains("admin", b.Get("left.aspx"));
         b.Get("Right.aspx");

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using IThn.WebModules.Archives.Business;
 using IThn.WebModules.SmartMenu.Business;
 using IThn.WebModules.DataMaintenance.Business;
-using Xgcnet.WebModules.Database;
 using System.IO;
 namespace ralralix.Webs.ArchivesMg
 {
@@ -223,7 +222,7 @@ namespace ralralix.Webs.ArchivesMg
 		}
 		public void mainIndexdgDataBind(DropDownList dplist,string category)
 		{
-			DataMaintenance data=new DataMaintenance();
+			IThn.WebModules.DataMaintenance.Business.DataMaintenance data=new IThn.WebModules.DataMaintenance.Business.DataMaintenance();
 			data.Mai_Category=category;
 			dplist.DataSource=data.SelectCategoryMainIndexs().Tables[0].DefaultView;
 			dplist.DataTextField="Mai_Content";

@@ -120,7 +120,7 @@ namespace ralralix.Webs.ArchivesMg
             if(content.Text.Trim() != "")
             {
                 int result;
-                DataMaintenance dm=new DataMaintenance();
+                IThn.WebModules.DataMaintenance.Business.DataMaintenance dm=new IThn.WebModules.DataMaintenance.Business.DataMaintenance();
                 if(selectedId == "droplst1")
                 {
                     dm.Mai_Category="类别词";

@@ -19,5 +19,11 @@ namespace Xgcnet.WebModules
 		{
 			HttpContext.Current.Response.Write("<script language=\"javascript\">alert('" + message + "');location.href='" + url + "';</script>");
 		}
+	
+		/// <summary>在新窗口打开 url</summary>
+		public static void LoadIndexPage(string url, System.Web.UI.Page page)
+		{
+			page.Response.Write("<script language=\"javascript\">window.open('" + url + "');</script>");
+		}
 	}
 }

@@ -10,6 +10,15 @@ namespace IThn.WebModules.Archives.Business
 	/// </summary>
 	public class SendArchivsMs
 	{
+		/// <summary>发给该人员、尚未处理的某类（公文、会议）事项</summary>
+		public DataSet SelectSendArchives(int empID, string type)
+		{
+			return SqlHelper.ExecuteDataSet(
+				"select a.*, s.sen_date from sendarchives s join archivesbaseinfo a on a.arc_id=s.arc_id " +
+				"where s.empid=@empid and s.sen_type=@type and s.sen_check=0 order by s.sen_id desc",
+				new SqlParameter("@empid", empID), new SqlParameter("@type", type));
+		}
+
 		/// <summary>将发送的这一项标为已处理</summary>
 		public bool UpdateCheckSendArchive(int arcID)
 		{
