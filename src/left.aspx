@@ -7,6 +7,7 @@
 <li><a href="Main.aspx?id=2" target="main">其他管理</a></li>
 <li><a href="Main.aspx?id=3" target="main">公文管理</a></li>
 <li><a href="Main.aspx?id=4" target="main">数据维护</a></li>
+<li><a href="Main.aspx?id=5" target="main">人员管理</a></li>
 </ul>
 </body>
 </html>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="CreateBaseInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.ArchivesMg.CreateBaseInfo" ValidateRequest="false" EnableEventValidation="false" %>
+<%@ Page language="c#" Codebehind="CreateBaseInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.ArchivesMg.CreateBaseInfo" ValidateRequest="false" %>
 <%@ Register TagPrefix="ftb" Namespace="FreeTextBoxControls" Assembly="WebControls" %>
 <%@ Register TagPrefix="cal" Namespace="AspWebControl" Assembly="WebControls" %>
 <html>

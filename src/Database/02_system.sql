@@ -25,7 +25,7 @@ CREATE TABLE mrbaseinf (
 	roleid int REFERENCES role,
 	stopflag int DEFAULT 0,
 	email varchar(100), officetel varchar(50), officefax varchar(50), mobile varchar(50), empcode varchar(50),
-	sex boolean, position varchar(50), photocont bytea,
+	sex boolean DEFAULT false, position varchar(50), photocont bytea,
 	province varchar(50), city varchar(50), district varchar(50), street varchar(100), postcode varchar(20),
 	naplace varchar(50), tel1 varchar(50), tel2 varchar(50), party varchar(50), birthday timestamp,
 	idcardno varchar(50), persnote varchar(500),

@@ -26,7 +26,7 @@ namespace ralralix.Webs.MR
 			PageBegin("部门管理", true);
 			if(EmpRightCode>=2)
 				this.AddDepLink.NavigateUrl="./DepNew.aspx";
-			this.DataBind();
+			if(!IsPostBack) this.DataBind();
 		}
 		#region 数据绑定
 		public DataTable DepTB

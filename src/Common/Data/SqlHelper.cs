@@ -49,6 +49,40 @@ namespace ralralix.Common.Data
 			}
 		}
 
+		/// <summary>
+		/// 把一行中列出的各列插入表中，返回新行的 key 列；值为空的列不写。
+		/// </summary>
+		public static object InsertRow(string table, string key, DataRow row, string columns)
+		{
+			System.Collections.ArrayList names = new System.Collections.ArrayList(), parameters = new System.Collections.ArrayList();
+			foreach (string column in columns.Split(','))
+			{
+				if (row[column] == DBNull.Value) continue;
+				names.Add(column);
+				parameters.Add(new SqlParameter("@" + column, row[column]));
+			}
+			string[] list = (string[])names.ToArray(typeof(string));
+			return ExecuteScalar("insert into " + table + " (" + string.Join(",", list) + ") values (@" + string.Join(",@", list) + ") returning " + key,
+				(SqlParameter[])parameters.ToArray(typeof(SqlParameter)));
+		}
+
+		/// <summary>
+		/// 按 key 列更新一行中列出的各列；值为空的列保持原值。
+		/// </summary>
+		public static bool UpdateRow(string table, string key, DataRow row, string columns)
+		{
+			System.Collections.ArrayList sets = new System.Collections.ArrayList(), parameters = new System.Collections.ArrayList();
+			foreach (string column in columns.Split(','))
+			{
+				if (row[column] == DBNull.Value) continue;
+				sets.Add(column + "=@" + column);
+				parameters.Add(new SqlParameter("@" + column, row[column]));
+			}
+			parameters.Add(new SqlParameter("@" + key, row[key]));
+			return ExecuteNonQuery("update " + table + " set " + string.Join(",", (string[])sets.ToArray(typeof(string))) + " where " + key + "=@" + key,
+				(SqlParameter[])parameters.ToArray(typeof(SqlParameter))) > 0;
+		}
+
 		public static object ExecuteScalar(string sql, params SqlParameter[] parameters)
 		{
 			SqlConnection conn = new SqlConnection(ConnectionString);
