@@ -8,6 +8,7 @@
 <li><a href="Main.aspx?id=3" target="main">公文管理</a></li>
 <li><a href="Main.aspx?id=4" target="main">数据维护</a></li>
 <li><a href="Main.aspx?id=5" target="main">人员管理</a></li>
+<li><a href="Main.aspx?id=6" target="main">会议管理</a></li>
 </ul>
 </body>
 </html>

@@ -17,6 +17,7 @@ using Xgcnet.WebModules;
 
 namespace ralralix.Webs.MeetingInfo
 {
+	using JScript = Xgcnet.WebModules.JScript;
 	public class OperateMeetingInfo :  PageBase 
 	{
 		#region 页面元素定义
@@ -816,7 +817,7 @@ namespace ralralix.Webs.MeetingInfo
 			{
 				
 				MeetingBaseInfo meetingInfoBLL = new MeetingBaseInfo(meeID);
-				meetingInfoBLL.Mee_FactPresenter = summrybox.Text;
+				meetingInfoBLL.Mee_Summery = summrybox.Text;
 				
 				bool deleteSucceed = meetingInfoBLL.UpdateSummeryMeetingInfo();
 				

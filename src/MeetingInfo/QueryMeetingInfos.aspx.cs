@@ -322,7 +322,7 @@ namespace ralralix.Webs.MeetingInfo
 		//绑定级别下拉框数据
 		public void GradeDataBind()
 		{
-			DataMaintenance dataMaintenanceBLL = new DataMaintenance(); 
+			IThn.WebModules.DataMaintenance.Business.DataMaintenance dataMaintenanceBLL = new IThn.WebModules.DataMaintenance.Business.DataMaintenance(); 
 
 			dataMaintenanceBLL.Mai_Category = "会议级别";
 		    

@@ -13,8 +13,9 @@ namespace IThn.WebModules.Archives.Business
 		/// <summary>发给该人员、尚未处理的某类（公文、会议）事项</summary>
 		public DataSet SelectSendArchives(int empID, string type)
 		{
+			string join = type == "会议" ? "meetingbaseinfo a on a.mee_id=s.arc_id " : "archivesbaseinfo a on a.arc_id=s.arc_id ";
 			return SqlHelper.ExecuteDataSet(
-				"select a.*, s.sen_date from sendarchives s join archivesbaseinfo a on a.arc_id=s.arc_id " +
+				"select a.*, s.sen_date from sendarchives s join " + join +
 				"where s.empid=@empid and s.sen_type=@type and s.sen_check=0 order by s.sen_id desc",
 				new SqlParameter("@empid", empID), new SqlParameter("@type", type));
 		}
