@@ -9,6 +9,7 @@
 <li><a href="Main.aspx?id=4" target="main">数据维护</a></li>
 <li><a href="Main.aspx?id=5" target="main">人员管理</a></li>
 <li><a href="Main.aspx?id=6" target="main">会议管理</a></li>
+<li><a href="Main.aspx?id=7" target="main">文档管理</a></li>
 </ul>
 </body>
 </html>

@@ -29,12 +29,14 @@ public class Browser
     // Posts the form as multipart/form-data with a file in the named file input.
     public string PostFile(string input, string fileName, byte[] data, Dictionary<string, string> set = null, string button = null)
     {
-        var form = new MultipartFormDataContent();
+        var form = new MultipartFormDataContent { HeaderEncodingSelector = (_, _) => Encoding.UTF8 };
         var fields = Fields();
         foreach (var kv in set ?? new()) fields[kv.Key] = kv.Value;
         if (button != null) fields[button] = "x";
         foreach (var kv in fields) form.Add(new StringContent(kv.Value), kv.Key);
-        form.Add(new ByteArrayContent(data), input, fileName);
+        var file = new ByteArrayContent(data);
+        file.Headers.TryAddWithoutValidation("Content-Disposition", $"form-data; name=\"{input}\"; filename=\"{fileName}\"");
+        form.Add(file);
         var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
         return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = form });
     }

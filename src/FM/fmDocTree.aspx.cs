@@ -10,7 +10,7 @@ namespace ralralix.Webs.FM
 	/// <summary>
 	/// fmDocTree 的摘要说明。
 	/// </summary>
-	public class fmDocTree : ralralix.Common.PageBase
+	public class fmDocTree : ralralix.PageBase
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		protected Microsoft.Web.UI.WebControls.TreeView TvwDoc;

@@ -388,7 +388,7 @@ namespace ralralix.Webs.FM
 			{
 				string PostedFile=File1.PostedFile.FileName;
 				string[] fname=PostedFile.Split('\\');
-				string citeFilePath=this.MapPath("")+"\\"+UpFilePath+"\\"+fname[fname.Length-1];
+				string citeFilePath=this.MapPath(".")+"\\"+UpFilePath+"\\"+fname[fname.Length-1];
                 if (File.Exists(citeFilePath))
 				{
 					Response.Write("<script language='javascript'>alert('该文件名已经存在！');</script>");
@@ -399,7 +399,7 @@ namespace ralralix.Webs.FM
 					byte[] Buffer = new byte[FileSize]; 
 				    if(FileSize >0)
 				    { 
-						string datetime = System.DateTime.Now.ToString();
+						string datetime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 						string[] strDateTime=datetime.Split(' ');
 						string[] strYmd=strDateTime[0].Split('-');
 						string[] strTime=strDateTime[1].Split(':');
@@ -428,7 +428,7 @@ namespace ralralix.Webs.FM
 
 						BindToDataGrid(docid);
 
-                        File1.PostedFile.SaveAs(this.MapPath("") + "\\" + UpFilePath + "\\" + ymdFileName);
+                        File1.PostedFile.SaveAs(this.MapPath(".") + "\\" + UpFilePath + "\\" + ymdFileName);
 						
 						Response.Write("<script language='javascript'>alert('上传成功！');</script>");						
 					}

@@ -35,6 +35,14 @@ namespace ralralix.Common.Data
 			return ds;
 		}
 
+		/// <summary>把查询结果按列名填入数据集中已定义的表</summary>
+		public static DataSet Fill(DataSet ds, string table, string sql, params SqlParameter[] parameters)
+		{
+			SqlConnection conn = new SqlConnection(ConnectionString);
+			new SqlDataAdapter(Command(conn, sql, parameters)).Fill(ds, table);
+			return ds;
+		}
+
 		public static int ExecuteNonQuery(string sql, params SqlParameter[] parameters)
 		{
 			SqlConnection conn = new SqlConnection(ConnectionString);

@@ -4,11 +4,20 @@ using System.Data;
 namespace ralralix.Common.Data
 {
 	/// <summary>
-	/// 页面填写后交给业务层保存的数据集。每列都允许空值；列名后的 :int、:bool、:date 指明类型，其余为字符串。
+	/// 页面和业务层之间传递的数据集。每列都允许空值；列名后的 :int、:bool、:date 指明类型，其余为字符串。
 	/// </summary>
 	public class TypedData : DataSet
 	{
+		protected TypedData()
+		{
+		}
+
 		protected TypedData(string table, string columns)
+		{
+			AddTable(table, columns);
+		}
+
+		protected void AddTable(string table, string columns)
 		{
 			DataTable tb = Tables.Add(table);
 			foreach (string column in columns.Split(','))

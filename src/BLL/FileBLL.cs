@@ -1,0 +1,41 @@
+using System;
+using System.Data.SqlClient;
+using ralralix.Common.Data;
+
+namespace ralralix.BLL
+{
+	/// <summary>
+	/// 部门或人员在文件夹、文档上的权限：Admin、Write、Read，没有时为空。
+	/// </summary>
+	public class FileBLL
+	{
+		private static string GetRight(int kind, int objID, string column, int id)
+		{
+			object right = SqlHelper.ExecuteScalar(
+				"select case when bool_or(admin) then 'Admin' when bool_or(write) then 'Write' when bool_or(read) then 'Read' else '' end " +
+				"from fmright where kind=@kind and objid=@objid and " + column + "=@id",
+				new SqlParameter("@kind", kind), new SqlParameter("@objid", objID), new SqlParameter("@id", id));
+			return right.ToString();
+		}
+
+		public string GetDocRightForDep(int docID, int depID)
+		{
+			return GetRight(1, docID, "depid", depID);
+		}
+
+		public string GetDocRight(int docID, int empID)
+		{
+			return GetRight(1, docID, "empid", empID);
+		}
+
+		public string GetFolderRightForDep(int folderID, int depID)
+		{
+			return GetRight(0, folderID, "depid", depID);
+		}
+
+		public string GetFolderRight(int folderID, int empID)
+		{
+			return GetRight(0, folderID, "empid", empID);
+		}
+	}
+}

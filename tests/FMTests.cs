@@ -1,0 +1,93 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+// One class: the document page keeps its ids in static fields, so its tests must not run side by side.
+public class FMTests
+{
+    static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
+    static Dictionary<string, string> Image(string button, Dictionary<string, string> set = null)
+    {
+        var d = set ?? new();
+        d[button + ".x"] = "1"; d[button + ".y"] = "1";
+        return d;
+    }
+
+    static int NewFolder(Browser b, int parent, string name)
+    {
+        b.Get($"FM/fmNewFolder.aspx?id={parent}&type=-2");
+        b.Post(Image("cmdSaveExi", new() { ["txtFolderName"] = name, ["txtNote"] = "说明" }));
+        Assert.Contains("SecurityFMPage.aspx", b.Url.ToString());
+        return (int)Browser.Scalar("select folderid from fmfolder where name=$1 and hifolderid=$2", name, parent);
+    }
+
+    [Fact]
+    public void FoldersInTheTreeThenEdited()
+    {
+        var b = PortalTests.Login();
+        Assert.Contains("name=\"frmEditor\"", b.Get("FM/FileManage.aspx"));
+        var top = NewFolder(b, 0, Unique("制度汇编"));
+        var sub = NewFolder(b, top, Unique("人事制度"));
+        b.Get("FM/fmDocTree.aspx");
+        Assert.Contains($"SecurityFMPage.aspx?fid={top}&id={sub}&type=-4", b.Html);
+        Assert.Contains($"fmNewFolder.aspx?id={sub}&docid={top}&type=-3", b.Get($"FM/SecurityFMPage.aspx?Id={top}"));
+
+        b.Get($"FM/fmNewFolder.aspx?id={sub}&docid={top}&type=-3");
+        b.Post(Image("cmdSaveExi", new() { ["txtFolderName"] = "人事制度（新）" }));
+        Assert.Equal("人事制度（新）", Browser.Scalar("select name from fmfolder where folderid=$1", sub));
+    }
+
+    [Fact]
+    public void DocumentWithAttachmentRightsMoveAndSearch()
+    {
+        var b = PortalTests.Login();
+        var folder = NewFolder(b, 0, Unique("项目资料"));
+        var target = NewFolder(b, folder, Unique("归档"));
+        var file = Unique("计划") + ".txt";
+        b.Get($"FM/fmNewFile.aspx?fid={folder}&type=-2");
+        b.PostFile("File1", file, System.Text.Encoding.UTF8.GetBytes("计划内容"), button: "cmdUpFile");
+        Assert.Contains("上传成功", b.Html);
+        Assert.Contains(file, b.Html);
+        var name = Unique("年度计划");
+        b.Post(eventTarget: "cmdFileIco");
+        b.Post(Image("cmdSaveExi", new() { ["txtFileName"] = name, ["txtKeyWord"] = "计划", ["ico"] = "rdoWord" }));
+        var doc = (int)Browser.Scalar("select docid from fmdoc where docname=$1 and folderid=$2 and doctype=2", name, folder);
+        Assert.Equal(doc, Browser.Scalar("select docid from filecont where filename=$1", file));
+
+        // a department right through SetRightType and ShowBranch
+        b.Get($"FM/fmNewFile.aspx?did={doc}&fid={folder}&type=-3");
+        Assert.Contains(file, b.Html);
+        b.Post(eventTarget: "cmdRightSet");
+        b.Post(eventTarget: "cmdRightAdd");
+        Assert.Contains("SetRightType.aspx", b.Url.ToString());
+        b.Get("FM/ShowBranch.aspx");
+        b.Post(new() { ["DepartmentDropList"] = "1" }, "cmdAdd");
+        b.Post(Image("cmdFinish"));
+        Assert.Contains($"fmNewFile.aspx?did={doc}", b.Url.ToString());
+        b.Post(eventTarget: "cmdRightSet");
+        Assert.Contains("<td>办公室</td>", b.Html);
+        Assert.Equal(true, Browser.Scalar("select write from fmright where kind=1 and objid=$1 and depid=1", doc));
+
+        // delete the attachment
+        b.Post(eventTarget: b.Target($">{file}<", "删除"));
+        Assert.Null(Browser.Scalar("select id from filecont where filename=$1", file));
+
+        // move into the sub-folder
+        b.Get($"FM/SecurityFMPage.aspx?Id={folder}");
+        b.Get($"FM/fmSelFolder.aspx?DocId={doc}&FolderId={folder}");
+        b.Post(eventTarget: b.Target($"<td>{target}</td>", "选择"));
+        b.Post(Image("cmdOK"));
+        Assert.Equal(target, Browser.Scalar("select folderid from fmdoc where docid=$1", doc));
+
+        // search by name, then by type
+        b.Get("FM/FileSearch.aspx");
+        b.Post(Image("imgSearch", new() { ["txtFileFolder"] = name }));
+        Assert.Contains(name, b.Html);
+        Assert.Contains($"fmNewFile.aspx?type=-1&amp;did={doc}", b.Html);
+        b.Post(eventTarget: "cmdOption");
+        b.Post(new() { ["chkType"] = "on" }, eventTarget: "chkType");
+        b.Post(Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "2", ["txtFileFolder"] = "" }));
+        Assert.Contains(name, b.Html);
+        b.Post(Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "3" }));
+        Assert.DoesNotContain(name, b.Html);
+    }
+}
