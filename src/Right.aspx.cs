@@ -46,7 +46,7 @@ namespace ralralix.Webs
 				int[] result=msg.MsgNotice(Convert.ToInt16(Empid));
 				// The count is joined into the string before string.Format sees it, so the result
 				// has to hold no braces.
-				this.lblNew.Text =string.Format("<A href=msg/MessageList.aspx?MsgBox=recnote target=main><font color=#ffffff>您有"+result[1].ToString() +"封新信息需查阅</font></A>");
+				this.lblNew.Text =string.Format("<A href=Msg/MessageList.aspx?MsgBox=recnote target=main><font color=#ffffff>您有"+result[1].ToString() +"封新信息需查阅</font></A>");
 				
 				this.loadDate.Text=System.DateTime.Now.ToShortDateString();
 				

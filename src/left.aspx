@@ -10,6 +10,8 @@
 <li><a href="Main.aspx?id=5" target="main">人员管理</a></li>
 <li><a href="Main.aspx?id=6" target="main">会议管理</a></li>
 <li><a href="Main.aspx?id=7" target="main">文档管理</a></li>
+<li><a href="Main.aspx?id=8" target="main">信息箱</a></li>
+<li><a href="Main.aspx?id=9" target="main">日程安排</a></li>
 </ul>
 </body>
 </html>

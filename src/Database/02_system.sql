@@ -82,11 +82,24 @@ CREATE TABLE sendarchives (
 	sen_date timestamp DEFAULT now()
 );
 
--- 人员收到的信息（收件箱 recnote 等）
+-- 信息，及每个人员信息箱中的信息：收件箱 recnote、已发送 sendnote、草稿 caonote、垃圾箱 lanote（oldbox 为移入前的箱）
+CREATE TABLE message (
+	msgid serial PRIMARY KEY,
+	sendfrom int,
+	title varchar(200),
+	content text,
+	sendto varchar(1000), sendtoid varchar(500),
+	secretto varchar(1000), secrettoid varchar(500),
+	accessory varchar(1000), accessoryid varchar(1000),
+	senddate timestamp,
+	important boolean DEFAULT false
+);
+
 CREATE TABLE msgbox (
 	msgid int,
 	empid int,
 	box varchar(20),
+	oldbox varchar(20),
 	isread int DEFAULT 0
 );
 

@@ -5,9 +5,7 @@ namespace ralralix.Webs.Msg
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using ralralix.Common.Functions;
 	using ralralix.DA;
-	using ralralix.BLL.EmployeeManagement;
 
 	/// <summary>
 	///	MessageList 的摘要说明。

@@ -5,8 +5,6 @@ namespace ralralix.Webs.Schedule
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using ralralix.Common.Functions;
-	using ralralix.BLL.EmployeeManagement;
 	using ralralix.DA.Schedule;
 	using ralralix.DA;
 

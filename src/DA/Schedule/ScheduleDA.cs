@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using ralralix.Common.Data;
+
+namespace ralralix.DA.Schedule
+{
+	/// <summary>
+	/// 日程安排。
+	/// </summary>
+	public class ScheduleDA
+	{
+		/// <summary>人员今后三天内将开始的日程：SchID、Subject、FDate</summary>
+		public DataSet cpScheduleTip(short empID)
+		{
+			return SqlHelper.ExecuteDataSet(
+				"select schid as SchID, subject as Subject, fdate as FDate from schedule where empid=@empid and fdate>=now() and fdate<now()+interval '3 days' order by fdate",
+				new SqlParameter("@empid", (int)empID));
+		}
+
+		/// <summary>按机构名、部门名（“--选择全部--”为全部）和姓名找人员：[0] 姓名，[1] 编号</summary>
+		public DataTable cpdepempread(string branchName, string depName, string empName)
+		{
+			const string all = "--选择全部--";
+			return SqlHelper.ExecuteDataSet(
+				"select e.empname, e.empid from mrbaseinf e join mrdep d on d.depid=e.depid join branch b on b.branchid=d.branchid " +
+				"where (@branch=@all or b.branchname=@branch) and (@dep=@all or d.depname=@dep) and e.empname like @name order by e.empid",
+				new SqlParameter("@branch", branchName), new SqlParameter("@dep", depName), new SqlParameter("@all", all),
+				new SqlParameter("@name", "%" + empName + "%")).Tables[0];
+		}
+
+		/// <summary>人员一天的日程：[0] 主题，[1] 编号</summary>
+		public DataTable cpdepschread(DateTime day, short empID)
+		{
+			return SqlHelper.ExecuteDataSet(
+				"select subject, schid from schedule where empid=@empid and fdate>=@day and fdate<@day+interval '1 day' order by fdate",
+				new SqlParameter("@empid", (int)empID), new SqlParameter("@day", day)).Tables[0];
+		}
+	}
+}

@@ -1,0 +1,118 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class MsgTests
+{
+    static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
+
+    // A second user who receives the messages.
+    static (int id, string login) Recipient()
+    {
+        var login = Unique("msg");
+        var id = (int)Browser.Scalar("insert into mrbaseinf (loginid, empname, password, depid, roleid) values ($1, $1, 'pw', 1, 1) returning empid", login);
+        return (id, login);
+    }
+
+    static Browser Compose(string title, string recipient = null, string query = "flag=1")
+    {
+        var b = PortalTests.Login();
+        b.Get("Msg/SendMessage.aspx?" + query);
+        var form = new Dictionary<string, string> { ["txtTitle"] = title, ["RtfBox1"] = "会议通知内容" };
+        if (recipient != null) form["uctrlResive$lstSend"] = recipient;
+        b.Post(form, eventTarget: "btnOK");
+        return b;
+    }
+
+    [Fact]
+    public void SentMessageReachesTheInboxAndTheSentFolder()
+    {
+        var (id, login) = Recipient();
+        var title = Unique("周五开会");
+        var b = Compose(title, id.ToString());
+        Assert.Contains("MessageDo.aspx?flag=1", b.Url.ToString());
+        Assert.Contains(title, b.Get("Msg/MessageList.aspx?MsgBox=sendnote"));
+
+        var r = PortalTests.Login(login, "pw");
+        Assert.Contains(title, r.Get("Msg/MessageList.aspx?MsgBox=recnote"));
+        Assert.Contains("您有1封新信息需查阅", r.Get("Right.aspx"));
+    }
+
+    [Fact]
+    public void NoRecipientSendsNothingAndAPastDateIsRefused()
+    {
+        var title = Unique("无人收");
+        var b = Compose(title);
+        Assert.Contains("SendMessage.aspx", b.Url.ToString());
+        Assert.Null(Browser.Scalar("select msgid from message where title=$1", title));
+        b.Post(new() { ["__EVENTARGUMENT"] = (DateTime.Today.AddDays(-1) - new DateTime(2000, 1, 1)).Days.ToString() }, eventTarget: "calSend");
+        Assert.Contains("发送时间不能早于今天", b.Html);
+    }
+
+    [Fact]
+    public void DraftWithAttachmentIsReopenedAndSent()
+    {
+        var (id, login) = Recipient();
+        var title = Unique("草稿");
+        var b = PortalTests.Login();
+        b.Get("Msg/SendMessage.aspx?flag=1");
+        b.PostFile("uctrlAccessory$fileAccessory", "议程.txt", new byte[] { 65, 66 }, new() { ["txtTitle"] = title }, "uctrlAccessory$btnUpload");
+        Assert.Contains("议程.txt", b.Html);
+        b.Post(new() { ["txtTitle"] = title }, "btnSave");
+        Assert.Contains("MessageDo.aspx?flag=2", b.Url.ToString());
+        var msg = Browser.Scalar("select msgid from message where title=$1 and accessory='议程.txt'", title);
+        Assert.Contains($"MessageID={msg}", b.Get("Msg/MessageList.aspx?MsgBox=caonote"));
+
+        b.Get($"Msg/SendMessage.aspx?flag=2&MessageID={msg}");
+        Assert.Contains($"value=\"{title}\"", b.Html);
+        b.Post(new() { ["uctrlResive$lstSend"] = id.ToString() }, eventTarget: "btnOK");
+        Assert.DoesNotContain($"MessageID={msg}", b.Get("Msg/MessageList.aspx?MsgBox=caonote"));
+        var inbox = PortalTests.Login(login, "pw").Get("Msg/MessageList.aspx?MsgBox=recnote");
+        Assert.Contains(title, inbox);
+        Assert.Contains("image/doc.gif", inbox);
+    }
+
+    [Fact]
+    public void BinMoveRestoreAndDelete()
+    {
+        var (id, login) = Recipient();
+        var title = Unique("要删的信");
+        Compose(title, id.ToString());
+        var r = PortalTests.Login(login, "pw");
+        r.Get("Msg/MessageList.aspx?MsgBox=recnote");
+        r.Post(new() { ["sel"] = "on" }, eventTarget: "sel");
+        r.Post(button: "btnMove");
+        Assert.DoesNotContain(title, r.Html);
+        Assert.Contains(title, r.Get("Msg/MessageList.aspx?MsgBox=lanote"));
+        r.Post(new() { ["sel"] = "on" }, eventTarget: "sel");
+        r.Post(button: "btnRemain");
+        Assert.Contains(title, r.Get("Msg/MessageList.aspx?MsgBox=recnote"));
+        r.Post(new() { ["sel"] = "on" }, eventTarget: "sel");
+        r.Post(button: "btnDelete");
+        Assert.DoesNotContain(title, r.Html);
+        Assert.Equal(0L, Browser.Scalar("select count(*) from msgbox where empid=$1", id));
+    }
+
+    [Fact]
+    public void ScheduleItemInTheWeekViewAndTheNotice()
+    {
+        var week = Unique("周会");
+        var soon = Unique("出差");
+        var b = PortalTests.Login();
+        b.Get("Schedule/SchAddUp.aspx?reurl=depsch.aspx");
+        b.Post(new() { ["txtSubject"] = week, ["txtDate"] = DateTime.Today.ToString("yyyy-MM-dd"), ["txtTime"] = "00:01" }, "btnSave");
+        Assert.EndsWith("Schedule/depsch.aspx", b.Url.ToString());
+        var id = Browser.Scalar("select schid from schedule where subject=$1", week);
+        Assert.Contains($"SchAddUp.aspx?reurl=depsch.aspx&ID={id}>{week[..4]}..", b.Html);
+        b.Post(eventTarget: "cmdNextDay");
+        Assert.DoesNotContain($"ID={id}>", b.Html);
+        b.Post(eventTarget: "cmdLastDay");
+        Assert.Contains($"ID={id}>", b.Html);
+
+        var later = DateTime.Now.AddHours(2);
+        b.Get("Schedule/SchAddUp.aspx?reurl=depsch.aspx");
+        b.Post(new() { ["txtSubject"] = soon, ["txtDate"] = later.ToString("yyyy-MM-dd"), ["txtTime"] = later.ToString("HH:mm") }, "btnSave");
+        var soonId = Browser.Scalar("select schid from schedule where subject=$1", soon);
+        Assert.Contains($"id={soonId}&day=", b.Get("Schedule/ScheduleNotice.aspx"));
+        Assert.Contains($"value=\"{soon}\"", b.Get($"Schedule/SchAddUp.aspx?reurl=depsch.aspx&ID={soonId}"));
+    }
+}
