@@ -10,16 +10,52 @@ namespace IThn.WebModules.OuterNet.Business
 	/// </summary>
 	public class Info
 	{
+		private int out_ID;
+		private int out_Click;
 		private string out_Category;
+
+		public string Out_Title { get; set; }
+		public string Out_SubTitle { get; set; }
+		public string Out_Content { get; set; }
+		public string Out_NetAddress { get; set; }
+		public string Out_Origin { get; set; }
+		public DateTime Out_Date { get; set; }
 
 		public Info()
 		{
+		}
+
+		/// <summary>读出一条信息</summary>
+		public Info(int outID)
+		{
+			out_ID = outID;
+			DataRow dr = SqlHelper.ExecuteDataSet("select * from outernetinfo where out_id=@id", new SqlParameter("@id", outID)).Tables[0].Rows[0];
+			out_Category = dr["out_category"].ToString();
+			Out_Title = dr["out_title"].ToString();
+			Out_SubTitle = dr["out_subtitle"].ToString();
+			Out_Content = dr["out_content"].ToString();
+			Out_NetAddress = dr["out_netaddress"].ToString();
+			Out_Origin = dr["out_origin"].ToString();
+			Out_Date = (DateTime)dr["out_date"];
+			out_Click = (int)dr["out_click"];
 		}
 
 		public string Out_Category
 		{
 			get { return out_Category; }
 			set { out_Category = value; }
+		}
+
+		public int Out_Click
+		{
+			get { return out_Click; }
+		}
+
+		/// <summary>本栏目的信息，新的在前</summary>
+		public DataSet SelectCategoryOuterNetInfos()
+		{
+			return SqlHelper.ExecuteDataSet("select * from outernetinfo where out_category=@category order by out_id desc",
+				new SqlParameter("@category", out_Category));
 		}
 
 		/// <summary>
