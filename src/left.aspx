@@ -12,6 +12,7 @@
 <li><a href="Main.aspx?id=7" target="main">文档管理</a></li>
 <li><a href="Main.aspx?id=8" target="main">信息箱</a></li>
 <li><a href="Main.aspx?id=9" target="main">日程安排</a></li>
+<li><a href="Main.aspx?id=10" target="main">外网管理</a></li>
 </ul>
 </body>
 </html>

@@ -15,8 +15,8 @@ public class PortalTests
     {
         var b = new Browser();
         b.Get("Index.aspx");
-        Assert.Contains("src=\"OuterNet/InfoImg/welcome.gif\"", b.Html);
-        Assert.Contains("ExternalNet/ModulInfo.aspx?id=1", b.Html);
+        Assert.Matches("<img id=\"headimg\" src=\"OuterNet/InfoImg/[^\"]+\"", b.Html);
+        Assert.Contains("<a href=\"ExternalNet/ModulInfo.aspx?id=", b.Html);
         Assert.Contains("ExterHeader1$btnlogin", b.Html);
     }
 

@@ -44,3 +44,9 @@ INSERT INTO outernetinfo (out_category, out_title, out_content, out_netaddress, 
 VALUES ('教育活动', '党员教育活动开始', '本单位党员教育活动今天开始。', '', '办公室'),
 	('机构设置', '机构设置', '本单位设办公室等部门。', '', '办公室');
 INSERT INTO headline (out_id, hea_picpath) SELECT out_id, 'welcome.gif' FROM outernetinfo WHERE out_category = '教育活动';
+
+INSERT INTO catalog (tabid, indexid, name, description, url) VALUES
+	(10, 1, '信息管理', '信息管理', 'OuterNet/QueryInfo.aspx'),
+	(10, 2, '添加信息', '添加信息', 'OuterNet/OuterInfo.aspx'),
+	(10, 3, '添加头条', '添加头条', 'OuterNet/HeadLine.aspx'),
+	(10, 4, '意见反馈', '意见反馈', 'OuterNet/QueryFeedback.aspx');

@@ -9,9 +9,9 @@ using ralralix.DA;
 using AspWebControl;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using VallaZo.WebModules.OuterNet.Business;
+using IThn.WebModules.OuterNet.Business;
 
-using Braneren.WebModules;
+using Xgcnet.WebModules;
 
 
 namespace ralralix.Webs.OuterNet

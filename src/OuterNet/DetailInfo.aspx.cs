@@ -6,12 +6,12 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Braneren.WebModules;
+using Xgcnet.WebModules;
 using ralralix.BLL;
 using ralralix.DA;
 using AspWebControl;
 using FreeTextBoxControls;
-using VallaZo.WebModules.OuterNet.Business;
+using IThn.WebModules.OuterNet.Business;
 
 namespace ralralix.Webs.OuterNet
 {

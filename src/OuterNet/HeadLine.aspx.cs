@@ -6,11 +6,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Braneren.WebModules;
+using Xgcnet.WebModules;
 using ralralix.BLL;
 using ralralix.DA;
 using AspWebControl;
-using VallaZo.WebModules.OuterNet.Business;
+using IThn.WebModules.OuterNet.Business;
 
 namespace ralralix.Webs.OuterNet
 {
@@ -104,7 +104,7 @@ namespace ralralix.Webs.OuterNet
 			    {
 				    string SavedFilePath=Server.MapPath(SaveDirectory);
                 
-				    string FlieTime=DateTime.Now.ToString();
+				    string FlieTime=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 				    FlieTime=FlieTime.Replace(":","");
 				
@@ -139,7 +139,7 @@ namespace ralralix.Webs.OuterNet
 					    }
 				    }
 				
-				    if(istrue && indexoffen!=-1)
+				    if(istrue)
 				    {
 					    UpImage.PostedFile.SaveAs(Path.Combine(SavedFilePath,FlieTime+File_extension));
 

@@ -5,12 +5,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using Braneren.WebModules;
+using Xgcnet.WebModules;
 using ralralix.BLL;
 using ralralix.DA;
 using AspWebControl;
 using FreeTextBoxControls;
-using VallaZo.WebModules.OuterNet.Business;
+using IThn.WebModules.OuterNet.Business;
 
 namespace ralralix.Webs.OuterNet
 {

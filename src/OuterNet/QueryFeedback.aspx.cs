@@ -7,9 +7,9 @@ using System.Web.UI.HtmlControls;
 using ralralix.BLL;
 using ralralix.DA;
 using AspWebControl;
-using VallaZo.WebModules.OuterNet.Business;
+using IThn.WebModules.OuterNet.Business;
 
-using Braneren.WebModules;
+using Xgcnet.WebModules;
 
 namespace ralralix.Webs.OuterNet
 {

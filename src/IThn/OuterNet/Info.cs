@@ -77,5 +77,54 @@ namespace IThn.WebModules.OuterNet.Business
 				"select out_id, substr(out_title, 1, @numbfont) as out_title, out_date from outernetinfo where out_category=@category order by out_id desc limit @rscount",
 				new SqlParameter("@category", category), new SqlParameter("@numbfont", numbFont), new SqlParameter("@rscount", rsCount));
 		}
+
+		private SqlParameter[] Fields()
+		{
+			return new SqlParameter[] {
+				new SqlParameter("@id", out_ID), new SqlParameter("@category", out_Category), new SqlParameter("@title", Out_Title),
+				new SqlParameter("@subtitle", Out_SubTitle), new SqlParameter("@content", Out_Content), new SqlParameter("@netaddress", Out_NetAddress),
+				new SqlParameter("@origin", Out_Origin), new SqlParameter("@date", Out_Date) };
+		}
+
+		/// <summary>添加，返回新编号，失败时返回 -1</summary>
+		public int Create()
+		{
+			try
+			{
+				out_ID = Convert.ToInt32(SqlHelper.ExecuteScalar(
+					"insert into outernetinfo (out_category, out_title, out_subtitle, out_content, out_netaddress, out_origin, out_date) " +
+					"values (@category, @title, @subtitle, @content, @netaddress, @origin, @date) returning out_id", Fields()));
+				return out_ID;
+			}
+			catch (SqlException)
+			{
+				return -1;
+			}
+		}
+
+		public bool Update()
+		{
+			return SqlHelper.ExecuteNonQuery("update outernetinfo set out_category=@category, out_title=@title, out_subtitle=@subtitle, " +
+				"out_content=@content, out_netaddress=@netaddress, out_origin=@origin, out_date=@date where out_id=@id", Fields()) > 0;
+		}
+
+		public bool DeleteOuterNetInfo()
+		{
+			return SqlHelper.ExecuteNonQuery("delete from outernetinfo where out_id=@id", new SqlParameter("@id", out_ID)) > 0;
+		}
+
+		/// <summary>把信息 outID 设为头条，图片为 OuterNet/InfoImg 下的文件；失败时返回 -1</summary>
+		public int HeadLineCreate(int outID, string picPath)
+		{
+			try
+			{
+				return Convert.ToInt32(SqlHelper.ExecuteScalar("insert into headline (out_id, hea_picpath) values (@id, @pic) returning hea_id",
+					new SqlParameter("@id", outID), new SqlParameter("@pic", picPath)));
+			}
+			catch (SqlException)
+			{
+				return -1;
+			}
+		}
 	}
 }

@@ -10,6 +10,37 @@ namespace IThn.WebModules.OuterNet.Business
 	/// </summary>
 	public class SugstFeedback
 	{
+		private int fee_ID;
+
+		public SugstFeedback()
+		{
+		}
+
+		public SugstFeedback(int feeID)
+		{
+			fee_ID = feeID;
+			DataRow dr = SqlHelper.ExecuteDataSet("select * from sugstfeedback where fee_id=@id", new SqlParameter("@id", feeID)).Tables[0].Rows[0];
+			Fee_Title = dr["fee_title"].ToString();
+			Fee_Content = dr["fee_content"].ToString();
+			Fee_Name = dr["fee_name"].ToString();
+			Fee_Phone = dr["fee_phone"].ToString();
+			Fee_Email = dr["fee_email"].ToString();
+			Fee_Address = dr["fee_address"].ToString();
+			Fee_Zip = dr["fee_zip"].ToString();
+			Fee_DateTime = (DateTime)dr["fee_datetime"];
+		}
+
+		/// <summary>全部反馈，新的在前</summary>
+		public DataSet SelectFeedbacks()
+		{
+			return SqlHelper.ExecuteDataSet("select * from sugstfeedback order by fee_id desc");
+		}
+
+		public bool Delete()
+		{
+			return SqlHelper.ExecuteNonQuery("delete from sugstfeedback where fee_id=@id", new SqlParameter("@id", fee_ID)) > 0;
+		}
+
 		public string Fee_Title { get; set; }
 		public string Fee_Content { get; set; }
 		public string Fee_Name { get; set; }
