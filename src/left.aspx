@@ -13,6 +13,8 @@
 <li><a href="Main.aspx?id=8" target="main">信息箱</a></li>
 <li><a href="Main.aspx?id=9" target="main">日程安排</a></li>
 <li><a href="Main.aspx?id=10" target="main">外网管理</a></li>
+<li><a href="Main.aspx?id=11" target="main">服务</a></li>
+<li><a href="Main.aspx?id=12" target="main">法律顾问</a></li>
 </ul>
 </body>
 </html>

@@ -4,8 +4,8 @@ namespace ralralix.Webs.SmartMenu
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Braneren.WebModules;
-	using Business = VallaZo.WebModules.OuterNet.Business;
+	using Xgcnet.WebModules;
+	using Business = IThn.WebModules.OuterNet.Business;
 
 	/// <summary>
 	///		BusinessGuider 的摘要说明。

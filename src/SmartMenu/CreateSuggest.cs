@@ -4,8 +4,8 @@ namespace ralralix.Webs.SmartMenu
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Braneren.WebModules;
-	using Business = VallaZo.WebModules.SmartMenu.Business;
+	using Xgcnet.WebModules;
+	using Business = IThn.WebModules.SmartMenu.Business;
 
 	/// <summary>
 	///		CreateSuggest 的摘要说明。
@@ -127,7 +127,7 @@ namespace ralralix.Webs.SmartMenu
 					form.For_Category = "建议";
 					form.For_UserID = int.Parse(Empid);
 					form.For_Date =System.DateTime.Now; 
-					int bResult = form.Ctreate();
+					int bResult = form.Create();
 					if(bResult!= -1)
 					{
 						

@@ -5,7 +5,7 @@ namespace ralralix.Webs.SmartMenu
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Business = VallaZo.WebModules.SmartMenu.Business;
+	using Business = IThn.WebModules.SmartMenu.Business;
 
 	/// <summary>
 	///		DetailDownload 的摘要说明。

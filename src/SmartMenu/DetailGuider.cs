@@ -4,7 +4,7 @@ namespace ralralix.Webs.SmartMenu
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Business = VallaZo.WebModules.OuterNet.Business;
+	using Business = IThn.WebModules.OuterNet.Business;
 
 	/// <summary>
 	///		DetailGuider 的摘要说明。

@@ -39,7 +39,7 @@ namespace ralralix.Webs.SmartMenu
 
 		public void CategoryDataBind()
 		{
-			DataMaintenance dataMaintenance = new DataMaintenance();
+			IThn.WebModules.DataMaintenance.Business.DataMaintenance dataMaintenance = new IThn.WebModules.DataMaintenance.Business.DataMaintenance();
 			dataMaintenance.Mai_Category="文件类型";
 			Category.DataSource = dataMaintenance.SelectCategoryMainIndexs().Tables[0].DefaultView;
 			Category.DataTextField="Mai_Content";
