@@ -68,7 +68,7 @@ public class SmartMenuTests
         var name = Unique("行政法规");
         var b = PortalTests.Login();
         b.Get("LawConsultation/LawCategoryMg.aspx");
-        b.Post(new() { ["Number"] = "99", ["Name"] = name }, "Create");
+        b.Post(new() { ["Number"] = "0", ["Name"] = name }, "Create");
         var id = Browser.Scalar("select cat_id from lawcategory where cat_name=$1 and cat_avalible", name);
         Assert.NotNull(id);
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "编辑"));
