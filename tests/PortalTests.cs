@@ -1,5 +1,6 @@
 using Xunit;
 
+[Collection("login log")]
 public class PortalTests
 {
     public static Browser Login(string user = "admin", string password = "admin")

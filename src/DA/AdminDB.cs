@@ -21,5 +21,23 @@ namespace ralralix.DA
 			return SqlHelper.ExecuteDataSet("select depid as DepID, depname as DepName from mrdep where @branchid=0 or branchid=@branchid order by depid",
 				new SqlParameter("@branchid", branchID)).Tables[0];
 		}
+
+		/// <summary>全部模块：FuncID、FuncName、FuncDescription</summary>
+		public DataTable GetAllFuncs()
+		{
+			return SqlHelper.ExecuteDataSet("select funcid as FuncID, funcname as FuncName, funcdescription as FuncDescription from func order by funcid").Tables[0];
+		}
+
+		public bool InsertFuncInfo(string name, string description)
+		{
+			return SqlHelper.ExecuteNonQuery("insert into func (funcname, funcdescription) values (@name, @description)",
+				new SqlParameter("@name", name), new SqlParameter("@description", description)) > 0;
+		}
+
+		/// <summary>kind 为 func 时删除模块及其权限</summary>
+		public bool DeleteFuncRoleUser(int id, string kind)
+		{
+			return kind == "func" && SqlHelper.ExecuteNonQuery("delete from func where funcid=@id", new SqlParameter("@id", id)) > 0;
+		}
 	}
 }

@@ -26,5 +26,11 @@ namespace ralralix.DA
 				return new string[] { "noacount", "该帐号已被停用！" };
 			return new string[] { dr["empid"].ToString(), "登录成功" };
 		}
+
+		public bool ChangePassword(string empID, string password)
+		{
+			return SqlHelper.ExecuteNonQuery("update mrbaseinf set password=@password where empid=@empid",
+				new SqlParameter("@password", password), new SqlParameter("@empid", Convert.ToInt32(empID))) > 0;
+		}
 	}
 }

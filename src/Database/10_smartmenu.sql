@@ -24,3 +24,10 @@ INSERT INTO catalog (tabid, indexid, name, description, url) VALUES
 	(12, 1, '法律法规', '法律法规', 'LawConsultation/LawListMg.aspx'),
 	(12, 2, '添加法规', '添加法规', 'LawConsultation/LawBaseInfo.aspx'),
 	(12, 3, '法律类型', '法律类型', 'LawConsultation/LawCategoryMg.aspx');
+
+INSERT INTO catalog (tabid, indexid, name, description, url) VALUES
+	(13, 1, '目录管理', '目录管理', 'sysSecurity/RegCatalog.aspx'),
+	(13, 2, '模块管理', '模块管理', 'sysSecurity/Moduleadmin.aspx'),
+	(13, 3, '登录日志', '登录日志', 'sysSecurity/UserLog.aspx'),
+	(13, 4, '修改密码', '修改密码', 'sysSecurity/ChangePassword.aspx'),
+	(13, 5, '通讯录', '通讯录', 'Helper/Addresslist.aspx');

@@ -4,7 +4,7 @@ namespace ralralix.Webs.Helper
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using Business = VallaZo.WebModules.SmartMenu.Business;
+	using Business = IThn.WebModules.SmartMenu.Business;
 
 	/// <summary>
 	///		Addresslist 的摘要说明。

@@ -56,4 +56,10 @@ namespace ralralix.Common.Data
 	{
 		public EmpVisaData() : base("mrVisa", "VisaID:int,EmpID:int,FDate:date,TDate:date,Company,DepName,Position,VisaNote") { }
 	}
+
+	/// <summary>功能目录</summary>
+	public class CatalogData : TypedData
+	{
+		public CatalogData() : base("CatalogData", "tabid,indexid,name,description,url") { }
+	}
 }
