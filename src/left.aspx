@@ -16,6 +16,7 @@
 <li><a href="Main.aspx?id=11" target="main">服务</a></li>
 <li><a href="Main.aspx?id=12" target="main">法律顾问</a></li>
 <li><a href="Main.aspx?id=13" target="main">系统安全</a></li>
+<li><a href="Main.aspx?id=14" target="main">项目管理</a></li>
 </ul>
 </body>
 </html>

@@ -5,6 +5,7 @@ namespace ralralix.Webs.Schedule
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
+	using ralralix.Common.Functions;
 	using ralralix.DA.Schedule;
 	using ralralix.DA;
 

@@ -7,6 +7,7 @@ namespace ralralix.Webs.Schedule
 	using System.Web.UI.HtmlControls;
 	using ralralix.DA;
 	using ralralix.DA.Schedule;
+	using ralralix.Common.Functions;
 
 	/// <summary>
 	///	DepSch 的摘要说明。
