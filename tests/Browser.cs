@@ -12,6 +12,14 @@ public class Browser
     public string Html;
     public Uri Url;
 
+    // The form fields of a click on an image button.
+    public static Dictionary<string, string> Image(string button, Dictionary<string, string> set = null)
+    {
+        var d = set ?? new();
+        d[button + ".x"] = "1"; d[button + ".y"] = "1";
+        return d;
+    }
+
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, new Uri(Site, path)));
 
     // Posts the page's form with its current values, the changed ones and the button (or __EVENTTARGET).

@@ -5,17 +5,11 @@ using Xunit;
 public class FMTests
 {
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
-    static Dictionary<string, string> Image(string button, Dictionary<string, string> set = null)
-    {
-        var d = set ?? new();
-        d[button + ".x"] = "1"; d[button + ".y"] = "1";
-        return d;
-    }
 
     static int NewFolder(Browser b, int parent, string name)
     {
         b.Get($"FM/fmNewFolder.aspx?id={parent}&type=-2");
-        b.Post(Image("cmdSaveExi", new() { ["txtFolderName"] = name, ["txtNote"] = "说明" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFolderName"] = name, ["txtNote"] = "说明" }));
         Assert.Contains("SecurityFMPage.aspx", b.Url.ToString());
         return (int)Browser.Scalar("select folderid from fmfolder where name=$1 and hifolderid=$2", name, parent);
     }
@@ -32,7 +26,7 @@ public class FMTests
         Assert.Contains($"fmNewFolder.aspx?id={sub}&docid={top}&type=-3", b.Get($"FM/SecurityFMPage.aspx?Id={top}"));
 
         b.Get($"FM/fmNewFolder.aspx?id={sub}&docid={top}&type=-3");
-        b.Post(Image("cmdSaveExi", new() { ["txtFolderName"] = "人事制度（新）" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFolderName"] = "人事制度（新）" }));
         Assert.Equal("人事制度（新）", Browser.Scalar("select name from fmfolder where folderid=$1", sub));
     }
 
@@ -49,7 +43,7 @@ public class FMTests
         Assert.Contains(file, b.Html);
         var name = Unique("年度计划");
         b.Post(eventTarget: "cmdFileIco");
-        b.Post(Image("cmdSaveExi", new() { ["txtFileName"] = name, ["txtKeyWord"] = "计划", ["ico"] = "rdoWord" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFileName"] = name, ["txtKeyWord"] = "计划", ["ico"] = "rdoWord" }));
         var doc = (int)Browser.Scalar("select docid from fmdoc where docname=$1 and folderid=$2 and doctype=2", name, folder);
         Assert.Equal(doc, Browser.Scalar("select docid from filecont where filename=$1", file));
 
@@ -61,7 +55,7 @@ public class FMTests
         Assert.Contains("SetRightType.aspx", b.Url.ToString());
         b.Get("FM/ShowBranch.aspx");
         b.Post(new() { ["DepartmentDropList"] = "1" }, "cmdAdd");
-        b.Post(Image("cmdFinish"));
+        b.Post(Browser.Image("cmdFinish"));
         Assert.Contains($"fmNewFile.aspx?did={doc}", b.Url.ToString());
         b.Post(eventTarget: "cmdRightSet");
         Assert.Contains("<td>办公室</td>", b.Html);
@@ -75,19 +69,19 @@ public class FMTests
         b.Get($"FM/SecurityFMPage.aspx?Id={folder}");
         b.Get($"FM/fmSelFolder.aspx?DocId={doc}&FolderId={folder}");
         b.Post(eventTarget: b.Target($"<td>{target}</td>", "选择"));
-        b.Post(Image("cmdOK"));
+        b.Post(Browser.Image("cmdOK"));
         Assert.Equal(target, Browser.Scalar("select folderid from fmdoc where docid=$1", doc));
 
         // search by name, then by type
         b.Get("FM/FileSearch.aspx");
-        b.Post(Image("imgSearch", new() { ["txtFileFolder"] = name }));
+        b.Post(Browser.Image("imgSearch", new() { ["txtFileFolder"] = name }));
         Assert.Contains(name, b.Html);
         Assert.Contains($"fmNewFile.aspx?type=-1&amp;did={doc}", b.Html);
         b.Post(eventTarget: "cmdOption");
         b.Post(new() { ["chkType"] = "on" }, eventTarget: "chkType");
-        b.Post(Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "2", ["txtFileFolder"] = "" }));
+        b.Post(Browser.Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "2", ["txtFileFolder"] = "" }));
         Assert.Contains(name, b.Html);
-        b.Post(Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "3" }));
+        b.Post(Browser.Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "3" }));
         Assert.DoesNotContain(name, b.Html);
     }
 }

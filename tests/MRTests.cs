@@ -4,12 +4,6 @@ using Xunit;
 public class MRTests
 {
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
-    static Dictionary<string, string> Image(string button, Dictionary<string, string> set = null)
-    {
-        var d = set ?? new();
-        d[button + ".x"] = "1"; d[button + ".y"] = "1";
-        return d;
-    }
 
     [Fact]
     public void DepartmentsAddListDelete()
@@ -17,21 +11,21 @@ public class MRTests
         var b = PortalTests.Login();
         var name = Unique("人事部");
         b.Get("MR/DepNew.aspx");
-        b.Post(Image("cmdSaveCon", new() { ["txtName"] = name, ["txtManager"] = "张三" }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["txtName"] = name, ["txtManager"] = "张三" }));
         Assert.Contains("MR/DepNew.aspx", b.Url.ToString());
         Assert.Equal("张三", Browser.Scalar("select manager from mrdep where depname=$1", name));
         var name2 = Unique("财务部");
-        b.Post(Image("cmdSaveExi", new() { ["txtName"] = name2 }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtName"] = name2 }));
         Assert.EndsWith("MR/DepInf.aspx", b.Url.ToString());
 
         var used = Browser.Scalar("select depid from mrdep where depname=$1", name);
         Browser.Scalar("insert into mrbaseinf (loginid, empname, depid) values ($1, '部门员工', $2)", Unique("u"), used);
         var free = Browser.Scalar("select depid from mrdep where depname=$1", name2);
         Assert.Contains(name2, b.Get("MR/DepInf.aspx?x=" + free));
-        b.Post(Image(ButtonIn(b.Html, $"<td>{used}</td>")));
+        b.Post(Browser.Image(ButtonIn(b.Html, $"<td>{used}</td>")));
         Assert.Contains("存在于此部门相关联的信息，不能删除！", b.Html);
         b.Get("MR/DepInf.aspx");
-        b.Post(Image(ButtonIn(b.Html, $"<td>{free}</td>")));
+        b.Post(Browser.Image(ButtonIn(b.Html, $"<td>{free}</td>")));
         Assert.Contains("删除部门操作成功！", b.Html);
         Assert.Null(Browser.Scalar("select depid from mrdep where depid=$1", free));
     }
@@ -50,14 +44,14 @@ public class MRTests
         b.Get("MR/EmpBase.aspx");
         b.Post(new() { ["dropBranch"] = bid.ToString() }, eventTarget: "dropBranch");
         Assert.Contains($"value=\"{did}\">销售部", b.Html);
-        b.Post(Image("cmdSaveCon", new() { ["txtLoginid"] = login, ["txtName"] = "李四", ["EmpSex"] = "男", ["dropPosition"] = "程序员" }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["txtLoginid"] = login, ["txtName"] = "李四", ["EmpSex"] = "男", ["dropPosition"] = "程序员" }));
         Assert.Contains("新建人员操作成功！", b.Html);
         var id = Browser.Scalar("select empid from mrbaseinf where loginid=$1 and password=$1 and depid=$2 and sex and position='程序员'", login, did);
         Assert.NotNull(id);
 
         b.Get($"MR/EmpBase.aspx?EmpID={id}");
         Assert.Contains("logo2.jpg", b.Html);
-        b.Post(Image("cmdSaveCon", new() { ["txtName"] = "李四改", ["txtMobile"] = "13900000000" }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["txtName"] = "李四改", ["txtMobile"] = "13900000000" }));
         Assert.Contains("修改人员操作成功！", b.Html);
         Assert.Equal("李四改", Browser.Scalar("select empname from mrbaseinf where empid=$1", id));
         Assert.Equal(login, Browser.Scalar("select password from mrbaseinf where empid=$1", id));
@@ -75,38 +69,38 @@ public class MRTests
         var id = Browser.Scalar("insert into mrbaseinf (loginid, empname, depid) values ($1, '王五', 1) returning empid", Unique("w"));
         var b = PortalTests.Login();
         b.Get($"MR/EmpBase.aspx?EmpID={id}");
-        b.Post(Image("cmdMR31"));
+        b.Post(Browser.Image("cmdMR31"));
         Assert.EndsWith($"EmpPers.aspx?PARAM_EMPID={id}", b.Url.ToString());
-        b.Post(Image("cmdSaveCon", new() { ["txtCity"] = "北京", ["txtBirthDay"] = "1980-5-1" }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["txtCity"] = "北京", ["txtBirthDay"] = "1980-5-1" }));
         Assert.Equal("北京", Browser.Scalar("select city from mrbaseinf where empid=$1", id));
         Assert.Equal(new DateTime(1980, 5, 1), Browser.Scalar("select birthday from mrbaseinf where empid=$1", id));
 
-        b.Post(Image("cmdMr33"));
+        b.Post(Browser.Image("cmdMr33"));
         Assert.EndsWith($"EmpEdu.aspx?PARAM_EMPID={id}", b.Url.ToString());
-        b.Post(Image("cmdSaveCon", new() { ["txtSchool1"] = "北京大学", ["dropEduCat1"] = "本科", ["txtGerTime1"] = "2002-7-1" }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["txtSchool1"] = "北京大学", ["dropEduCat1"] = "本科", ["txtGerTime1"] = "2002-7-1" }));
         Assert.Equal("北京大学", Browser.Scalar("select school1 from mrbaseinf where empid=$1 and educat1='本科'", id));
 
-        b.Post(Image("cmdMr34"));
+        b.Post(Browser.Image("cmdMr34"));
         Assert.EndsWith($"EmpVisaInf.aspx?PARAM_EMPID={id}", b.Url.ToString());
         b.Get($"MR/EmpVita.aspx?empid={id}");
-        b.Post(Image("cmdSaveExi", new() { ["txtFDate"] = "2002-8-1", ["txtTDate"] = "2005-6-30", ["txtCompany"] = "华星公司", ["txtPosition"] = "工程师" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFDate"] = "2002-8-1", ["txtTDate"] = "2005-6-30", ["txtCompany"] = "华星公司", ["txtPosition"] = "工程师" }));
         Assert.Contains("华星公司", b.Html);
         var visa = Browser.Scalar("select visaid from mrvisa where empid=$1", id);
         b.Get($"MR/EmpVita.aspx?visaID={visa}");
-        b.Post(Image("cmdSaveExi", new() { ["txtCompany"] = "华星集团" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtCompany"] = "华星集团" }));
         Assert.Equal("华星集团", Browser.Scalar("select company from mrvisa where visaid=$1", visa));
         b.Get($"MR/EmpVisaInf.aspx?PARAM_EMPID={id}");
-        b.Post(Image(ButtonIn(b.Html, "华星集团")));
+        b.Post(Browser.Image(ButtonIn(b.Html, "华星集团")));
         Assert.Null(Browser.Scalar("select visaid from mrvisa where visaid=$1", visa));
 
-        b.Post(Image("cmdMr36"));
+        b.Post(Browser.Image("cmdMr36"));
         Assert.Contains($"EmpContInf.aspx?PARAM_EMPID={id}", b.Url.ToString());
         b.Get($"MR/EmpCont.aspx?empid={id}");
-        b.Post(Image("cmdSaveExi", new() { ["txtFDate"] = "2006-1-1", ["txtTDate"] = "2008-12-31", ["txtAnnSala"] = "60000", ["dropCate"] = "固定期限" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFDate"] = "2006-1-1", ["txtTDate"] = "2008-12-31", ["txtAnnSala"] = "60000", ["dropCate"] = "固定期限" }));
         Assert.Contains("EmpCont.aspx?ConID=", b.Html);
         var con = Browser.Scalar("select conid from mrcontact where empid=$1 and annsala='60000'", id);
         b.Get($"MR/EmpCont.aspx?ConID={con}");
-        b.Post(Image("cmdSaveExi", new() { ["dropStatus"] = "终止" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["dropStatus"] = "终止" }));
         Assert.Equal("终止", Browser.Scalar("select status from mrcontact where conid=$1", con));
     }
 

@@ -6,12 +6,6 @@ using Xunit;
 public class SysSecurityTests
 {
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
-    static Dictionary<string, string> Image(string button, Dictionary<string, string> set = null)
-    {
-        var d = set ?? new();
-        d[button + ".x"] = "1"; d[button + ".y"] = "1";
-        return d;
-    }
 
     [Fact]
     public void CatalogEntryAddedListedAndInTheTabStrip()
@@ -19,9 +13,9 @@ public class SysSecurityTests
         var name = Unique("新页签");
         var b = PortalTests.Login();
         b.Get("sysSecurity/AddCatalog.aspx");
-        b.Post(Image("cmdSaveCon", new() { ["tabid"] = "九十", ["indexid"] = "1", ["name"] = name }));
+        b.Post(Browser.Image("cmdSaveCon", new() { ["tabid"] = "九十", ["indexid"] = "1", ["name"] = name }));
         Assert.Contains("目录一级代码或目录二级代码必须为数字", b.Html);
-        b.Post(Image("cmdSaveExi", new() { ["tabid"] = "90", ["indexid"] = "7", ["name"] = name, ["url"] = "desktop.aspx" }));
+        b.Post(Browser.Image("cmdSaveExi", new() { ["tabid"] = "90", ["indexid"] = "7", ["name"] = name, ["url"] = "desktop.aspx" }));
         Assert.EndsWith("sysSecurity/RegCatalog.aspx", b.Url.ToString());
         Assert.Contains(name, b.Html);
         Assert.Contains(name, b.Get("top.aspx?id=90"));
@@ -74,7 +68,7 @@ public class SysSecurityTests
         Assert.Contains("<td>1</td>", b.Html);
         Assert.Contains(user, b.Html);
         b.Post(new() { ["CheckBox2"] = "on" }, eventTarget: "CheckBox2");
-        b.Post(Image("ImgBdel"));
+        b.Post(Browser.Image("ImgBdel"));
         Assert.Contains("删除成功", b.Html);
         Assert.Null(Browser.Scalar("select logid from logininfo where username=$1", user));
     }
