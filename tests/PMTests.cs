@@ -34,6 +34,7 @@ public class PMTests
         b.Get("PM/ProjectList.aspx");
         Assert.Contains(names[0], b.Html);
         Assert.DoesNotContain(names[10], b.Html);
+        Assert.Contains("ProjectsGrid", PortalTests.Login().Get("PM/ProjectList.aspx"));
 
         b.Post(eventTarget: "ProjectsGrid$ctl01$ctl00");
         Assert.True(b.Html.IndexOf(names[0]) < b.Html.IndexOf(names[1]));

@@ -31,3 +31,6 @@ CREATE TABLE pmtimeentry (
 INSERT INTO catalog (tabid, indexid, name, description, url) VALUES
 	(14, 1, '项目列表', '项目列表', 'PM/ProjectList.aspx'),
 	(14, 2, '项目报告', '项目报告', 'PM/ProjectReport.aspx?IDs=0');
+
+-- 第一个管理员在项目管理中也是管理员（看见所有项目）
+INSERT INTO pmuser (empid, role) SELECT empid, '1' FROM mrbaseinf WHERE loginid = 'admin';
