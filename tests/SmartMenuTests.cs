@@ -87,9 +87,10 @@ public class SmartMenuTests
         var name = Unique("软件登记办法");
         var b = PortalTests.Login();
         b.Get("LawConsultation/LawBaseInfo.aspx");
-        b.Post(new() { ["Law_Name"] = name, ["Law_Category"] = "软件业法规", ["Law_PubDepartment"] = "版权局", ["Law_PubDate"] = "2002-2-20", ["Law_Content"] = "第一章" }, "Create");
+        b.Post(new() { ["Law_Name"] = name, ["Law_Category"] = "软件业法规", ["Law_PubDepartment"] = "版权局", ["Law_Content"] = "第一章" }, "Create");
         Assert.Contains("alert('添加成功！');location.href='LawListMg.aspx'", b.Html);
         var id = Browser.Scalar("select law_id from lawconsultation where law_name=$1 and law_category='软件业法规'", name);
+        Assert.Equal(DateTime.Today, Browser.Scalar("select law_pubdate from lawconsultation where law_id=$1", id));
 
         b.Get("LawConsultation/LawListMg.aspx");
         b.Post(new() { ["Law_Category"] = "软件业法规" }, eventTarget: "Law_Category");

@@ -1,4 +1,6 @@
 // Stand-in for the AspWebControl date picker: a text input whose typed date comes back in Value.
+// Like a date picker, it opens on today's date when the page sets none.
+using System;
 using System.Collections.Specialized;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -11,7 +13,7 @@ namespace AspWebControl
 
 		public string Value
 		{
-			get { return (string)ViewState["Value"] ?? ""; }
+			get { return (string)ViewState["Value"] ?? DateTime.Today.ToString("yyyy-MM-dd"); }
 			set { ViewState["Value"] = value; }
 		}
 
