@@ -9,7 +9,7 @@ public class ArchivesTests
     {
         ["Title"] = title, ["tbxHeadLine"] = "市政府文件", ["numberNO"] = "12", ["Department"] = "市政府办公室",
         ["Supervise"] = "财政局", ["Main"] = "各区政府", ["Sub"] = "市人大", ["Printing"] = "市政府办公室",
-        ["SecretDate"] = "2030-1-1", ["PrintingDate"] = "2026-12-1", ["SecretGrade"] = "秘密", ["Person"] = "管理员",
+        ["PrintingDate"] = "2026-12-1", ["SecretGrade"] = "秘密", ["Person"] = "管理员",
         ["Content"] = "<p>正文内容</p>", ["AccessoryDesign"] = "无附件", ["DraftPerson"] = "管理员",
     };
 
@@ -71,13 +71,15 @@ public class ArchivesTests
         var b = PortalTests.Login();
         var title = Unique("待批");
         var id = Write(b, title);
-        Browser.Scalar("insert into sendarchives (empid, arc_id, sen_type) values (1, $1, '公文')", id);
+        Browser.Scalar("insert into sendarchives (empid, arc_id, sen_type) values (1, $1, '公文'), (1, $1, '会议')", id);
         Assert.Contains(title, b.Get("ArchivesMg/CheckArchives.aspx"));
         Assert.DoesNotContain("您有0件公文", b.Get("Right.aspx"));
         b.Get($"ArchivesMg/CheckArchives.aspx?arcID={id}");
         Assert.DoesNotContain(title, b.Html);
         Assert.Equal(false, Browser.Scalar("select arc_draftsign from archivesbaseinfo where arc_id=$1", id));
-        Assert.Equal(1, Browser.Scalar("select sen_check from sendarchives where arc_id=$1", id));
+        Assert.Equal(1, Browser.Scalar("select sen_check from sendarchives where arc_id=$1 and sen_type='公文'", id));
+        Assert.Equal(0, Browser.Scalar("select sen_check from sendarchives where arc_id=$1 and sen_type='会议'", id));
+        Browser.Scalar("delete from sendarchives where arc_id=$1 and sen_type='会议'", id);
     }
 
     [Fact]

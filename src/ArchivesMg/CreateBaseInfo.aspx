@@ -10,10 +10,15 @@ function ChangeDep(){var p=document.getElementById('Person');p.length=0;
 for(var i=0;i<empCount;i++)if(empList[i].dep==document.getElementById('loc_now').value)p.options.add(new Option(empList[i].name,empList[i].name));}
 function Pick(page,id){window.open(page+'?selected='+encodeURIComponent(document.getElementById(id).value)+'&id='+id+'&formname=Form1&postBack=false','','width=360,height=400');return false;}
 function SetDepart(form,id,value,postBack){var e=document.getElementById(id);if(e.tagName=='SELECT')e.options.add(new Option(value,value));e.value=value;if(postBack)document.forms[form].submit();}
+function Fill(){var p=document.getElementById('Person'),s=p.value,d='';
+for(var i=0;i<empCount;i++)if(empList[i].name==s)d=empList[i].dep;
+for(var i=0;i<depCount;i++)if(depList[i].id==d)document.getElementById('nowprovince').value=depList[i].branch;
+ChangeBranch();if(d){document.getElementById('loc_now').value=d;ChangeDep();}
+if(s&&p.value!=s)p.options.add(new Option(s,s));if(s)p.value=s;}
 var SetIndexCategory=SetDepart,SetIndexCategory3=SetDepart;
 </script>
 </head>
-<body onload="if(document.getElementById('Person').length==0)ChangeBranch()">
+<body onload="Fill()">
 <form id="Form1" method="post" runat="server">
 标题：<asp:TextBox id="Title" runat="server" Width="400px"></asp:TextBox><asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="Title" ErrorMessage="不能为空"></asp:RequiredFieldValidator><br>
 文头：<asp:TextBox id="tbxHeadLine" runat="server"></asp:TextBox><asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="tbxHeadLine" ErrorMessage="不能为空"></asp:RequiredFieldValidator><br>

@@ -20,10 +20,10 @@ namespace IThn.WebModules.Archives.Business
 				new SqlParameter("@empid", empID), new SqlParameter("@type", type));
 		}
 
-		/// <summary>将发送的这一项标为已处理</summary>
+		/// <summary>将发送的这一公文标为已处理</summary>
 		public bool UpdateCheckSendArchive(int arcID)
 		{
-			return SqlHelper.ExecuteNonQuery("update sendarchives set sen_check=1 where arc_id=@id", new SqlParameter("@id", arcID)) > 0;
+			return SqlHelper.ExecuteNonQuery("update sendarchives set sen_check=1 where arc_id=@id and sen_type='公文'", new SqlParameter("@id", arcID)) > 0;
 		}
 	}
 }
