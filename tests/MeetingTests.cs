@@ -66,12 +66,14 @@ public class MeetingTests
         Tick(b, id, "oksummery", new() { ["summrybox"] = "会议决定下月检查" });
         Assert.Contains("会议纪要填写完毕！", b.Html);
         Assert.Equal("会议决定下月检查", Browser.Scalar("select mee_summery from meetingbaseinfo where mee_id=$1", id));
+        Assert.Contains("<td>会议决定下月检查</td>", b.Get("MeetingInfo/OperateMeetingInfo.aspx"));
     }
 
     [Fact]
     public void DeleteTickedAndRefuseWithoutATick()
     {
         var id = Meeting(Unique("要删的会"), 5);
+        Browser.Scalar("insert into sendarchives (empid, arc_id, sen_type) values (1, $1, '会议')", id);
         var b = PortalTests.Login();
         b.Get("MeetingInfo/OperateMeetingInfo.aspx");
         b.Post(button: "cancelbt");
@@ -80,6 +82,7 @@ public class MeetingTests
         b.Get("MeetingInfo/OperateMeetingInfo.aspx");
         Tick(b, id, "deletebt");
         Assert.Null(Browser.Scalar("select mee_id from meetingbaseinfo where mee_id=$1", id));
+        Assert.Null(Browser.Scalar("select sen_id from sendarchives where arc_id=$1 and sen_type='会议'", id));
     }
 
     [Fact]

@@ -38,6 +38,7 @@
 <asp:BoundColumn DataField="Mee_Address" HeaderText="地点"></asp:BoundColumn>
 <asp:BoundColumn DataField="Mee_CancelRuslt" HeaderText="取消原因"></asp:BoundColumn>
 <asp:BoundColumn DataField="Mee_FactPresenter" HeaderText="实际出席"></asp:BoundColumn>
+<asp:BoundColumn DataField="Mee_Summery" HeaderText="会议纪要"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid>
 <asp:LinkButton id="btnFirst" runat="server" CommandArgument="fist" CausesValidation="False">首页</asp:LinkButton>

@@ -6,7 +6,7 @@ using ralralix.Common.Data;
 namespace IThn.WebModules.MeetingBaseInfo.Business
 {
 	/// <summary>
-	/// 会议（MeetingBaseInfo 的一行）：推迟、取消、出席考核、会议纪要、删除。
+	/// 会议（MeetingBaseInfo 的一行）：推迟、取消、出席考核、会议纪要、删除（连同发给人员的通知）。
 	/// </summary>
 	public class MeetingBaseInfo
 	{
@@ -62,6 +62,7 @@ namespace IThn.WebModules.MeetingBaseInfo.Business
 
 		public bool Delete()
 		{
+			SqlHelper.ExecuteNonQuery("delete from sendarchives where arc_id=@id and sen_type='会议'", new SqlParameter("@id", mee_ID));
 			return SqlHelper.ExecuteNonQuery("delete from meetingbaseinfo where mee_id=@id", new SqlParameter("@id", mee_ID)) > 0;
 		}
 	}
