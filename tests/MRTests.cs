@@ -115,6 +115,7 @@ public class MRTests
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "复活"));
         Assert.Contains("复活用户帐号操作成功！", b.Html);
         Assert.Equal(0, Browser.Scalar("select stopflag from mrbaseinf where empid=$1", id));
+        Assert.Contains($"<span id=\"lblEmpNum\">{Browser.Scalar("select count(*) from mrbaseinf where stopflag<>0")}</span>", b.Html);
         Assert.Contains($"EmpBase.aspx?EmpID={id}", b.Get("MR/EmpInf.aspx"));
     }
 }

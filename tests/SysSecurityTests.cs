@@ -50,6 +50,8 @@ public class SysSecurityTests
         Assert.Contains($"FuncRightSet.aspx?funcid={id}", b.Url.ToString());
         b.Post(new() { ["empid"] = "1", ["rightcode"] = "3" });
         Assert.Equal(3, Browser.Scalar("select rightcode from funcright where funcid=$1 and empid=1", id));
+        Assert.Throws<Exception>(() => b.Post(new() { ["empid"] = "1", ["rightcode"] = "四" }));
+        Assert.Equal(3, Browser.Scalar("select rightcode from funcright where funcid=$1 and empid=1", id));
 
         b.Get("sysSecurity/Moduleadmin.aspx");
         var button = Regex.Match(b.Html[b.Html.IndexOf(name)..], "<input type=\"image\" name=\"([^\"]+)\"").Groups[1].Value;

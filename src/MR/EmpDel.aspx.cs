@@ -77,7 +77,7 @@ namespace ralralix.Webs.MR
 				MrBaseInf BaseInf = new MrBaseInf();
 				if(BaseInf.StopEmpLogin(EmpID,1))
 				{
-					this.dgdEmpStop.DataBind();
+					this.DataBind();
 					WriteOptLog("复活帐号"+EmpID.ToString());
 					JScript.Alert("复活用户帐号操作成功！");				
 				}

@@ -11,9 +11,10 @@
 	if (Request.HttpMethod == "POST" && EmpRightCode >= 3)
 	{
 		int empID = Convert.ToInt32(Request.Form["empid"]);
+		int code = Convert.ToInt32(Request.Form["rightcode"]);
 		SqlHelper.ExecuteNonQuery("delete from funcright where funcid=@funcid and empid=@empid", new SqlParameter("@funcid", funcID), new SqlParameter("@empid", empID));
 		SqlHelper.ExecuteNonQuery("insert into funcright (funcid, empid, rightcode) values (@funcid, @empid, @code)",
-			new SqlParameter("@funcid", funcID), new SqlParameter("@empid", empID), new SqlParameter("@code", Convert.ToInt32(Request.Form["rightcode"])));
+			new SqlParameter("@funcid", funcID), new SqlParameter("@empid", empID), new SqlParameter("@code", code));
 	}
 %>
 <p><%= Server.HtmlEncode(SqlHelper.ExecuteScalar("select funcname from func where funcid=@id", new SqlParameter("@id", funcID)).ToString()) %></p>
