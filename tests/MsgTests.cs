@@ -52,12 +52,13 @@ public class MsgTests
     public void DraftWithAttachmentIsReopenedAndSent()
     {
         var (id, login) = Recipient();
+        var (secret, secretLogin) = Recipient();
         var title = Unique("草稿");
         var b = PortalTests.Login();
         b.Get("Msg/SendMessage.aspx?flag=1");
         b.PostFile("uctrlAccessory$fileAccessory", "议程.txt", new byte[] { 65, 66 }, new() { ["txtTitle"] = title }, "uctrlAccessory$btnUpload");
         Assert.Contains("议程.txt", b.Html);
-        b.Post(new() { ["txtTitle"] = title }, "btnSave");
+        b.Post(new() { ["txtTitle"] = title, ["important"] = "radImportant", ["uctrlResive$lstSecret"] = secret.ToString() }, "btnSave");
         Assert.Contains("MessageDo.aspx?flag=2", b.Url.ToString());
         var msg = Browser.Scalar("select msgid from message where title=$1 and accessory='议程.txt'", title);
         Assert.Contains($"MessageID={msg}", b.Get("Msg/MessageList.aspx?MsgBox=caonote"));
@@ -69,6 +70,8 @@ public class MsgTests
         var inbox = PortalTests.Login(login, "pw").Get("Msg/MessageList.aspx?MsgBox=recnote");
         Assert.Contains(title, inbox);
         Assert.Contains("image/doc.gif", inbox);
+        Assert.Contains(title, PortalTests.Login(secretLogin, "pw").Get("Msg/MessageList.aspx?MsgBox=recnote"));
+        Assert.Equal(true, Browser.Scalar("select bool_and(important) from message where title=$1", title));
     }
 
     [Fact]
@@ -99,7 +102,10 @@ public class MsgTests
         var soon = Unique("出差");
         var b = PortalTests.Login();
         b.Get("Schedule/SchAddUp.aspx?reurl=depsch.aspx");
-        b.Post(new() { ["txtSubject"] = week, ["txtDate"] = DateTime.Today.ToString("yyyy-MM-dd"), ["txtTime"] = "00:01" }, "btnSave");
+        b.Post(new() { ["txtSubject"] = week, ["txtDate"] = "2026-13-45" }, "btnSave");
+        Assert.Contains("SchAddUp.aspx", b.Url.ToString());
+        Assert.Null(Browser.Scalar("select schid from schedule where subject=$1", week));
+        b.Post(new() { ["txtDate"] = DateTime.Today.ToString("yyyy-MM-dd"), ["txtTime"] = "00:01" }, "btnSave");
         Assert.EndsWith("Schedule/depsch.aspx", b.Url.ToString());
         var id = Browser.Scalar("select schid from schedule where subject=$1", week);
         Assert.Contains($"SchAddUp.aspx?reurl=depsch.aspx&ID={id}>{week[..4]}..", b.Html);

@@ -15,7 +15,7 @@
 <asp:TextBox id="calshow" runat="server" Visible="False"></asp:TextBox>
 <asp:Label id="lblImportant" runat="server">重要程度：</asp:Label>
 <asp:RadioButton id="radImportant" runat="server" GroupName="important" Text="重要"></asp:RadioButton>
-<asp:RadioButton id="radnormal" runat="server" GroupName="important" Text="一般" Checked="True"></asp:RadioButton><br>
+<asp:RadioButton id="radnormal" runat="server" GroupName="important" Text="一般"></asp:RadioButton><br>
 <button id="btnOK" runat="server" onserverclick="btnOK_ServerClick">发送</button>
 <asp:Button id="btnSave" runat="server" Text="存为草稿" OnClick="btnSave_Click" CausesValidation="False"></asp:Button>
 </form>

@@ -94,7 +94,7 @@ namespace ralralix.Webs.Msg
 					{
 						string[] str = new string[2];
 						str[0] = ds.Tables["draftmsg"].Rows[0]["SecretTo"].ToString();
-						str[1] = ds.Tables["draftmsg"].Rows[0]["SecretTo"].ToString();
+						str[1] = ds.Tables["draftmsg"].Rows[0]["SecretToID"].ToString();
 						uctrlResive.Secret = str;
 					}
 					uctrlAccessory.Accessory = ds.Tables["draftmsg"].Rows[0]["Accessory"].ToString();

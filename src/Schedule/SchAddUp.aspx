@@ -10,6 +10,8 @@
 		string id = Request.QueryString["ID"];
 		if (IsPostBack)
 		{
+			Validate();
+			if (!IsValid) return;
 			SqlParameter[] p = { new SqlParameter("@subject", txtSubject.Text), new SqlParameter("@content", txtContent.Text),
 				new SqlParameter("@fdate", Convert.ToDateTime(txtDate.Text + " " + txtTime.Text)), new SqlParameter("@empid", Convert.ToInt32(Empid)),
 				new SqlParameter("@id", Convert.ToInt32(id)) };
@@ -29,13 +31,20 @@
 			txtTime.Text = ((DateTime)dr["fdate"]).ToString("HH:mm");
 		}
 	}
+
+	void CheckDate(object source, ServerValidateEventArgs args)
+	{
+		DateTime d;
+		args.IsValid = DateTime.TryParse(txtDate.Text + " " + txtTime.Text, out d);
+	}
 </script>
 <html>
 <body>
 <form id="Form1" method="post" runat="server">
 主题：<asp:TextBox id="txtSubject" runat="server"></asp:TextBox>
 <asp:RequiredFieldValidator id="valSubject" runat="server" ControlToValidate="txtSubject" ErrorMessage="主题不能为空"></asp:RequiredFieldValidator><br>
-日期：<asp:TextBox id="txtDate" runat="server"></asp:TextBox> 时间：<asp:TextBox id="txtTime" runat="server" Text="09:00"></asp:TextBox><br>
+日期：<asp:TextBox id="txtDate" runat="server"></asp:TextBox> 时间：<asp:TextBox id="txtTime" runat="server" Text="09:00"></asp:TextBox>
+<asp:CustomValidator id="valDate" runat="server" OnServerValidate="CheckDate" ErrorMessage="日期或时间不对"></asp:CustomValidator><br>
 内容：<asp:TextBox id="txtContent" runat="server" TextMode="MultiLine"></asp:TextBox><br>
 <asp:Button id="btnSave" runat="server" Text="保存"></asp:Button>
 </form>
