@@ -42,6 +42,13 @@ public class FMTests
         Assert.Contains("上传成功", b.Html);
         Assert.Contains(file, b.Html);
         var name = Unique("年度计划");
+        // a department right before the first save: the new document stays in its folder
+        b.Post(new() { ["txtFileName"] = name }, eventTarget: "cmdRightSet");
+        b.Post(eventTarget: "cmdRightAdd");
+        b.Get("FM/ShowBranch.aspx");
+        b.Post(new() { ["DepartmentDropList"] = "1" }, "cmdAdd");
+        b.Post(Browser.Image("cmdFinish"));
+        Assert.Contains($"fid={folder}", b.Url.ToString());
         b.Post(eventTarget: "cmdFileIco");
         b.Post(Browser.Image("cmdSaveExi", new() { ["txtFileName"] = name, ["txtKeyWord"] = "计划", ["ico"] = "rdoWord" }));
         var doc = (int)Browser.Scalar("select docid from fmdoc where docname=$1 and folderid=$2 and doctype=2", name, folder);
@@ -76,7 +83,7 @@ public class FMTests
         b.Get("FM/FileSearch.aspx");
         b.Post(Browser.Image("imgSearch", new() { ["txtFileFolder"] = name }));
         Assert.Contains(name, b.Html);
-        Assert.Contains($"fmNewFile.aspx?type=-1&amp;did={doc}", b.Html);
+        Assert.Contains($"fmNewFile.aspx?type=-1&amp;did={doc}&amp;fid={target}", b.Html);
         b.Post(eventTarget: "cmdOption");
         b.Post(new() { ["chkType"] = "on" }, eventTarget: "chkType");
         b.Post(Browser.Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "2", ["txtFileFolder"] = "" }));

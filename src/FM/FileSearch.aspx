@@ -24,7 +24,7 @@
 <asp:BoundColumn DataField="type" HeaderText="类型"></asp:BoundColumn>
 <asp:BoundColumn DataField="empid" HeaderText="创建人"></asp:BoundColumn>
 <asp:BoundColumn DataField="Cdate" HeaderText="创建日期"></asp:BoundColumn>
-<asp:HyperLinkColumn Text="打开" DataNavigateUrlField="folderid" DataNavigateUrlFormatString="fmNewFile.aspx?type=-1&did={0}"></asp:HyperLinkColumn>
+<asp:TemplateColumn><ItemTemplate><a href="fmNewFile.aspx?type=-1&amp;did=<%# DataBinder.Eval(Container.DataItem, "folderid") %>&amp;fid=<%# DataBinder.Eval(Container.DataItem, "hifolderid") %>">打开</a></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 </form>

@@ -147,7 +147,7 @@ namespace ralralix.Webs.FM
 			if(rightType==5)
 			{
 				if(Type==-2)
-					Response.Redirect("fmNewFile.aspx?righttype=5&type=-2&did="+_DocumentId, false);
+					Response.Redirect("fmNewFile.aspx?righttype=5&type=-2&did="+_DocumentId+"&fid="+_FolderId, false);
 				else
 					Response.Redirect("fmNewFile.aspx?did="+_DocumentId+"&fid="+_FolderId+"&type=-3", false);
 			}
