@@ -79,13 +79,13 @@ public class OtherMgTests
         var b = new Browser();
         b.Get("otherMg/AddOthrModuel.aspx?CatgID=1");
         Assert.Contains("日常信息", b.Html);
-        b.Post(new() { ["txtTitle"] = title, ["RtfBox1"] = "通知内容" }, "btnOK");
+        b.Post(new() { ["txtTitle"] = title, ["RtfBox1"] = "<p>通知内容</p>" }, "btnOK");
         Assert.EndsWith("othrModuelMg.aspx?othrID=1", b.Url.ToString());
         var id = Browser.Scalar("select othrid from othrinfo where othrtitle=$1 and othrcatg='日常信息'", title);
         Assert.Contains($"CarModDetail.aspx?othrID={id}\">{title}<", b.Html);
         Assert.DoesNotContain(title, new Browser().Get("otherMg/othrModuelMg.aspx?othrID=2"));
 
-        Assert.Contains("通知内容", new Browser().Get($"otherMg/CarModDetail.aspx?othrID={id}"));
+        Assert.Contains("<p>通知内容</p>", new Browser().Get($"otherMg/CarModDetail.aspx?othrID={id}"));
 
         b.Post(new() { [Regex.Match(b.Html, $"<td>{id}</td><td>\\s*<input[^>]*name=\"([^\"]+)\"").Groups[1].Value] = "on",
             ["ImgBdel.x"] = "1", ["ImgBdel.y"] = "1" });

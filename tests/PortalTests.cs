@@ -33,7 +33,7 @@ public class PortalTests
         b.Get("Right.aspx");
         Assert.Contains("<span id=\"userName\">管理员</span>", b.Html);
         Assert.Contains("<span id=\"brachName\">总部</span>", b.Html);
-        Assert.Contains("Pub/ShowInfo.aspx?CatgID=0", b.Get("top.aspx?id=1"));
+        Assert.Contains("<td style=\"white-space:nowrap;\"><a href='Pub/ShowInfo.aspx?CatgID=0'", b.Get("top.aspx?id=1"));
         b.Get("Content.aspx?tabindex=1");
         Assert.EndsWith("Pub/ShowInfo.aspx?CatgID=0", b.Url.ToString());
         b.Get("Content.aspx");

@@ -20,9 +20,9 @@ public class PubTests
         var edit = Regex.Match(b.Html, $"href='(PubInfo.aspx\\?pubID={id}&[^']*)'").Groups[1].Value;
         b.Get("Pub/" + System.Net.WebUtility.HtmlDecode(edit));
         Assert.Contains(title, b.Html);
-        b.Post(new() { ["txtTitle"] = title + "改", ["RtfBox1"] = "新的内容" }, "btnUpdate");
+        b.Post(new() { ["txtTitle"] = title + "改", ["RtfBox1"] = "<b>新的内容</b>" }, "btnUpdate");
         Assert.Contains("ShowInfo.aspx?CatgID=2", b.Url.ToString());
-        Assert.Equal("新的内容", Browser.Scalar("select pubcontent from pubinfo where pubid=$1", id));
+        Assert.Equal("<b>新的内容</b>", Browser.Scalar("select pubcontent from pubinfo where pubid=$1", id));
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="PubInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.Pub.PubInfo" %>
+<%@ Page language="c#" Codebehind="PubInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.Pub.PubInfo" ValidateRequest="false" %>
 <%@ Register TagPrefix="rtf" Namespace="HangamaHouse" Assembly="WebControls" %>
 <html>
 <head><title>信息发布</title></head>
