@@ -80,6 +80,7 @@ public class ExternalNetTests
         var html = new Browser().Get("ExternalNet/Service.aspx");
         Assert.Contains(guide, html);
         Assert.Contains(file, html);
+        Browser.Scalar("delete from download where dow_name=$1", file);
     }
 
     [Fact]

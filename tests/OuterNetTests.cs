@@ -39,10 +39,10 @@ public class OuterNetTests
         var title = Unique("头条新闻");
         var b = PortalTests.Login();
         b.Get("OuterNet/HeadLine.aspx");
-        b.PostFile("UpImage", "新闻.jpg", new byte[] { 0xFF, 0xD8, 0xFF }, new() { ["subcateg"] = "最新报道", ["Title"] = title, ["Content"] = "头条的内容" }, "Create");
+        b.PostFile("UpImage", "新闻.gif", Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw=="), new() { ["subcateg"] = "最新报道", ["Title"] = title, ["Content"] = "头条的内容" }, "Create");
         Assert.Contains("alert('添加成功！');location.href='QueryInfo.aspx'", b.Html);
         var pic = (string)Browser.Scalar("select h.hea_picpath from headline h join outernetinfo o on o.out_id=h.out_id where o.out_title=$1", title);
-        Assert.Matches("^\\d{14}\\d+\\.jpg$", pic);
+        Assert.Matches("^\\d{14}\\d+\\.gif$", pic);
         var home = new Browser().Get("Index.aspx");
         Assert.Contains($"OuterNet/InfoImg/{pic}", home);
         Assert.Contains("头条的内容", home);
