@@ -36,5 +36,23 @@ namespace ralralix.DA.Schedule
 				"select subject, schid from schedule where empid=@empid and fdate>=@day and fdate<@day+interval '1 day' order by fdate",
 				new SqlParameter("@empid", (int)empID), new SqlParameter("@day", day)).Tables[0];
 		}
+
+		/// <summary>一个日程：subject、content、fdate</summary>
+		public DataTable cpschread(int schID)
+		{
+			return SqlHelper.ExecuteDataSet("select * from schedule where schid=@id", new SqlParameter("@id", schID)).Tables[0];
+		}
+
+		public void cpschadd(short empID, string subject, string content, DateTime fdate)
+		{
+			SqlHelper.ExecuteNonQuery("insert into schedule (empid, subject, content, fdate) values (@empid, @subject, @content, @fdate)",
+				new SqlParameter("@empid", (int)empID), new SqlParameter("@subject", subject), new SqlParameter("@content", content), new SqlParameter("@fdate", fdate));
+		}
+
+		public void cpschupdate(int schID, string subject, string content, DateTime fdate)
+		{
+			SqlHelper.ExecuteNonQuery("update schedule set subject=@subject, content=@content, fdate=@fdate where schid=@id",
+				new SqlParameter("@subject", subject), new SqlParameter("@content", content), new SqlParameter("@fdate", fdate), new SqlParameter("@id", schID));
+		}
 	}
 }
