@@ -18,5 +18,11 @@ namespace ralralix.DA
 			return SqlHelper.ExecuteDataSet("select * from catalog where tabid=@tabid order by indexid",
 				new SqlParameter("@tabid", Convert.ToInt32(tabid))).Tables[0];
 		}
+
+		/// <summary>全部目录，按一级、二级代码排列</summary>
+		public DataTable GetAllCatalogs()
+		{
+			return SqlHelper.ExecuteDataSet("select * from catalog order by tabid, indexid").Tables[0];
+		}
 	}
 }
