@@ -50,6 +50,13 @@ namespace ralralix.BLL
 				"School1,Special1,GerTime1,Educat1,School2,Special2,GerTime2,Educat2,Quli1,Quli2,Quli3,Quli4,EduNote");
 		}
 
+		/// <summary>存入人员照片</summary>
+		public bool UpdateEmpPhoto(int empID, byte[] photo)
+		{
+			return SqlHelper.ExecuteNonQuery("update mrbaseinf set photocont=@photo where empid=@empid",
+				new SqlParameter("@photo", photo), new SqlParameter("@empid", empID)) > 0;
+		}
+
 		/// <summary>登录已停用的人员</summary>
 		public DataTable GetEmpTBStoped()
 		{

@@ -1,18 +1,15 @@
-<%@ Page language="c#" Inherits="ralralix.PageBase" %>
-<%@ Import Namespace="System.Data" %>
-<%@ Import Namespace="ralralix.BLL" %>
+<%@ Page language="c#" Codebehind="EmpContInf.aspx.cs" AutoEventWireup="true" Inherits="ralralix.Webs.MR.EmpContInf" %>
 <html>
 <head><title>劳动合同</title></head>
 <body>
-<% PageBegin("人员管理", true);
-	string empID = Request.QueryString["PARAM_EMPID"]; %>
-<a href="EmpBase.aspx?EmpID=<%= empID %>">基本信息</a> <a href="EmpCont.aspx?empid=<%= empID %>">添加合同</a>
-<table border="1">
-<tr><td>合同类型</td><td>开始日期</td><td>结束日期</td><td>状态</td></tr>
-<% foreach (DataRow con in new EmpSystem().GetEmpConTB(Convert.ToInt32(empID)).Rows) { %>
-<tr><td><a href="EmpCont.aspx?ConID=<%= con["conid"] %>"><%= Server.HtmlEncode(con["catetory"].ToString()) %></a></td>
-<td><%= ((DateTime)con["fdate"]).ToString("d") %></td><td><%= ((DateTime)con["tdate"]).ToString("d") %></td><td><%= con["status"] %></td></tr>
-<% } %>
-</table>
+<asp:HyperLink id="lnkBase" runat="server">基本信息</asp:HyperLink> <asp:HyperLink id="lnkAddCont" runat="server">添加合同</asp:HyperLink>
+<asp:DataGrid id="dgdCont" runat="server" DataSource="<%# ConTB %>" AutoGenerateColumns="False">
+<Columns>
+<asp:TemplateColumn HeaderText="合同类型"><ItemTemplate><a href="EmpCont.aspx?ConID=<%# DataBinder.Eval(Container.DataItem, "conid") %>"><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem, "catetory").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
+<asp:BoundColumn DataField="fdate" HeaderText="开始日期" DataFormatString="{0:d}"></asp:BoundColumn>
+<asp:BoundColumn DataField="tdate" HeaderText="结束日期" DataFormatString="{0:d}"></asp:BoundColumn>
+<asp:BoundColumn DataField="status" HeaderText="状态"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid>
 </body>
 </html>

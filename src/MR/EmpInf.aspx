@@ -1,18 +1,15 @@
-<%@ Page language="c#" Inherits="ralralix.PageBase" %>
-<%@ Import Namespace="System.Data" %>
-<%@ Import Namespace="ralralix.BLL" %>
+<%@ Page language="c#" Codebehind="EmpInf.aspx.cs" AutoEventWireup="true" Inherits="ralralix.Webs.MR.EmpInf" %>
 <html>
 <head><title>人员列表</title></head>
 <body>
-<% PageBegin("人员管理", true); %>
 <a href="EmpBase.aspx">新建人员</a> <a href="EmpDel.aspx">停用帐号</a>
-<table border="1">
-<tr><td>编号</td><td>登录名</td><td>姓名</td><td>职务</td></tr>
-<% foreach (DataRow branch in new DepSystem().GetBraTB().Rows)
-	foreach (DataRow emp in new EmpSystem().GetEmpTB_By_QueryStr(branch["branchid"].ToString(), "", "").Rows) { %>
-<tr><td><%= emp["empid"] %></td><td><a href="EmpBase.aspx?EmpID=<%= emp["empid"] %>"><%= Server.HtmlEncode(emp["loginid"].ToString()) %></a></td>
-<td><%= Server.HtmlEncode(emp["empname"].ToString()) %></td><td><%= Server.HtmlEncode(emp["position"].ToString()) %></td></tr>
-<% } %>
-</table>
+<asp:DataGrid id="dgdEmp" runat="server" DataSource="<%# EmpTB %>" AutoGenerateColumns="False">
+<Columns>
+<asp:BoundColumn DataField="empid" HeaderText="编号"></asp:BoundColumn>
+<asp:TemplateColumn HeaderText="登录名"><ItemTemplate><a href="EmpBase.aspx?EmpID=<%# DataBinder.Eval(Container.DataItem, "empid") %>"><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem, "loginid").ToString()) %></a></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="姓名"><ItemTemplate><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem, "empname").ToString()) %></ItemTemplate></asp:TemplateColumn>
+<asp:TemplateColumn HeaderText="职务"><ItemTemplate><%# Server.HtmlEncode(DataBinder.Eval(Container.DataItem, "position").ToString()) %></ItemTemplate></asp:TemplateColumn>
+</Columns>
+</asp:DataGrid>
 </body>
 </html>
