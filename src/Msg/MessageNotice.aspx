@@ -1,8 +1,7 @@
-<%@ Page language="c#" Inherits="ralralix.PageBase" %>
+<%@ Page language="c#" Codebehind="MessageNotice.aspx.cs" AutoEventWireup="true" Inherits="ralralix.Webs.Msg.MessageNotice" %>
 <html>
 <body>
-<% PageBegin("信息箱", false); %>
-您有<%= new ralralix.DA.MsgObj().MsgNotice(Convert.ToInt16(Empid))[1] %>封新信息需查阅。
+您有<asp:Label id="lblTotal" runat="server"></asp:Label>封新信息需查阅。
 <a href="MessageList.aspx?MsgBox=recnote" target="main" onclick="window.close()">查看</a>
 </body>
 </html>
