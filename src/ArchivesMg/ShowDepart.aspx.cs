@@ -1,7 +1,4 @@
 using System;
-using System.Web;
-using System.Web.UI;
-using System.Web.UI.WebControls;
 using IThn.WebModules.Archives.Business;
 
 namespace ralralix.Webs.ArchivesMg
