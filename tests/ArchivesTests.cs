@@ -27,11 +27,16 @@ public class ArchivesTests
     public void WriteADocumentRendersItsPagesAndEditsIt()
     {
         var b = PortalTests.Login();
+        var dep = Browser.Scalar("insert into mrdep (depname, branchid) values ('\"引号\"科', 1) returning depid");
+        Assert.Contains($"depClass(\"{dep}\",\"\\\"引号\\\"科\"", b.Get("ArchivesMg/CreateBaseInfo.aspx"));
+        Browser.Scalar("delete from mrdep where depid=$1", dep);
         var title = Unique("关于开展安全检查的通知");
         var id = Write(b, title);
         var path = (string)Browser.Scalar("select arc_htmlpath from archivesbaseinfo where arc_id=$1", id);
+        Assert.EndsWith($"_{id}.htm", path);
         var page = new Browser().Get("ArchivesMg/HtmlFd/" + path);
         Assert.Contains(title, page);
+        Assert.Contains("二○二六年十二月一日", page);
         Assert.Contains("甲文办  [2026]  12号", page);
         Assert.Contains("<p>正文内容</p>", page);
         Assert.Contains(title, new Browser().Get("ArchivesMg/HtmlFd/" + path.Replace(".htm", "pre.htm")));
@@ -90,7 +95,7 @@ public class ArchivesTests
         var path = (string)Browser.Scalar("select arc_htmlpath from archivesbaseinfo where arc_id=$1", id);
         b.Get($"ArchivesMg/HtmlUpdate.aspx?arcID={id}");
         Assert.Contains("正文内容", b.Html);
-        b.Post(new() { ["FreeTextBox1"] = "<p>改过的正文</p>" }, "Create");
+        b.Post(new() { ["FreeTextBox1"] = "<p>改过的正文</p>", ["fileName"] = "other.htm" }, "Create");
         Assert.Contains("更新成功", b.Html);
         Assert.Equal("<p>改过的正文</p>", Browser.Scalar("select arc_html from archivesbaseinfo where arc_id=$1", id));
         Assert.Contains("改过的正文", new Browser().Get("ArchivesMg/HtmlFd/" + path));
@@ -158,6 +163,35 @@ public class ArchivesTests
     }
 
     [Fact]
+    public void PageStaysInRangeAfterDeletingTheLastRowOrANewSearch()
+    {
+        Browser.Scalar("delete from archivesbaseinfo where arc_id<-1000");
+        var b = PortalTests.Login();
+        var title = Unique("分页公文");
+        var drafts = Convert.ToInt32(Browser.Scalar("select count(*) from archivesbaseinfo where arc_draftsign"));
+        var extra = (11 - drafts % 10) % 10;
+        if (extra == 0) extra = 10;
+        if (drafts + extra <= 10) extra += 10;
+        Browser.Scalar("insert into archivesbaseinfo (arc_id, arc_title, arc_secretdate, arc_printingdate, arc_draftsign) select -1000 - i, $1, now(), now(), true from generate_series(1, $2) i", title, extra);
+        b.Get("ArchivesMg/DraftArchies.aspx?draft=true");
+        b.Post(eventTarget: "btnLast");
+        b.Post(eventTarget: b.Target($"<td>{-1000 - extra}</td>", "删除"));
+        Assert.Null(Browser.Scalar("select arc_id from archivesbaseinfo where arc_id=$1", -1000 - extra));
+        var pages = Regex.Match(b.Html, "当前为第：(\\d+)页.*共：(\\d+)页", RegexOptions.Singleline);
+        Assert.Equal(pages.Groups[2].Value, pages.Groups[1].Value);
+
+        Browser.Scalar("insert into archivesbaseinfo (arc_id, arc_title, arc_secretgrade, arc_draftsign) select -2000 - i, $1 || i, '秘密', false from generate_series(1, 11) i", title);
+        var q = PortalTests.Login();
+        q.Get("ArchivesMg/QueryArchies.aspx");
+        q.Post(new() { ["CheckBox6"] = "on", ["Title"] = title }, "Search");
+        q.Post(eventTarget: "btnNext");
+        q.Post(new() { ["txtGoPage"] = "二" }, "btnGo");
+        q.Post(new() { ["CheckBox6"] = "on", ["Title"] = title + "11" }, "Search");
+        Assert.Contains("<td>-2011</td>", q.Html);
+        Browser.Scalar("delete from archivesbaseinfo where arc_id<-1000");
+    }
+
+    [Fact]
     public void LowLevelUserIsRefused()
     {
         var login = Unique("clerk");
@@ -168,5 +202,11 @@ public class ArchivesTests
         b.Post(Document(Unique("越权")), "Create");
         Assert.Contains("alert('您没有权限进行此操作！');history.go(-1)", b.Html);
         Assert.Contains("您没有权限进入此模块", b.Get("ArchivesMg/MaintenanceDepartment.aspx"));
+        Browser.Scalar("insert into funcright (funcid, empid, rightcode) select funcid, $1, 1 from func where funcname='机关维护'", emp);
+        var organ = Unique("越权机关");
+        b.Get("ArchivesMg/MaintenanceDepartment.aspx");
+        b.Post(new() { ["txtName"] = organ }, "Button1");
+        Assert.Contains("alert('您没有权限进行此操作！');history.go(-1)", b.Html);
+        Assert.Null(Browser.Scalar("select dep_id from arcdepartment where dep_name=$1", organ));
     }
 }

@@ -21,6 +21,8 @@ public class ExternalNetTests
         Assert.DoesNotContain(titles[0], b.Html);
         b.Post(eventTarget: "btnNext");
         Assert.Contains(titles[0], b.Html);
+        b.Post(new() { ["txtGoPage"] = "一" }, "btnGo");
+        Assert.Contains(titles[0], b.Html);
 
         b.Get($"ExternalNet/ModulInfo.aspx?id={ids[0]}");
         Assert.Contains(titles[0], b.Html);
@@ -39,6 +41,7 @@ public class ExternalNetTests
         Assert.Contains(title, b.Get("ExternalNet/PartyCategory.aspx?categ=Ideas"));
         Assert.Contains("<b>体会</b>", b.Get($"ExternalNet/PartyDetails.aspx?id={id}"));
         Assert.Contains("本单位设办公室等部门", b.Get("ExternalNet/FirmCategory.aspx?SubCateg=SetDepart"));
+        Assert.Contains("对外合作", b.Get("ExternalNet/FirmCategory.aspx?SubCateg=UnionOut"));
     }
 
     [Fact]
@@ -68,6 +71,7 @@ public class ExternalNetTests
         Assert.Contains(title, b.Html);
         b.Post(new() { ["Header1$keys"] = title, ["Header1$category"] = "综合新闻" }, "Header1$Button1");
         Assert.DoesNotContain($">{title}<", b.Html);
+        Assert.Contains("a&amp;b", b.Get("ExternalNet/Search.aspx?category=a%26b&key=x"));
     }
 
     [Fact]

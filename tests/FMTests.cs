@@ -1,7 +1,6 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// One class: the document page keeps its ids in static fields, so its tests must not run side by side.
 public class FMTests
 {
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];
@@ -28,6 +27,30 @@ public class FMTests
         b.Get($"FM/fmNewFolder.aspx?id={sub}&docid={top}&type=-3");
         b.Post(Browser.Image("cmdSaveExi", new() { ["txtFolderName"] = "人事制度（新）" }));
         Assert.Equal("人事制度（新）", Browser.Scalar("select name from fmfolder where folderid=$1", sub));
+
+        var marked = Unique("规章<b>");
+        Browser.Scalar("insert into fmfolder (name, note, empid) values ($1, '说明', 1)", marked);
+        Assert.Contains(marked.Replace("<b>", "&lt;b&gt;"), b.Get($"FM/fmSelFolder.aspx?DocId=0&FolderId={sub}"));
+    }
+
+    [Fact]
+    public void ReaderCannotChangeAFolderOrDeleteAnAttachment()
+    {
+        var folder = NewFolder(PortalTests.Login(), 0, Unique("只读资料"));
+        var doc = (int)Browser.Scalar("insert into fmdoc (folderid, docname, doctype, layer, empid) values ($1, '只读文档', 2, 0, 1) returning docid", folder);
+        var file = Browser.Scalar("insert into filecont (docid, filename, filepath, filesize, ext) values ($1, 'a.txt', '\\UpFiles\\a.txt', 1, 'txt') returning id", doc);
+        var login = Unique("reader");
+        var emp = Browser.Scalar("insert into mrbaseinf (loginid, empname, password, depid, roleid) values ($1, '读者', 'pw', 1, 1) returning empid", login);
+        Browser.Scalar("insert into funcright (funcid, empid, rightcode) select funcid, $1, 1 from func where funcname='文档管理'", emp);
+        Browser.Scalar("insert into fmright (kind, objid, empid, read) values (0, $1, $3, true), (1, $2, $3, true)", folder, doc, emp);
+        var r = PortalTests.Login(login, "pw");
+        r.Get($"FM/fmNewFolder.aspx?id={folder}&type=-3");
+        r.Post(Browser.Image("cmdSaveExi", new() { ["txtFolderName"] = "改名" }));
+        Assert.NotEqual("改名", Browser.Scalar("select name from fmfolder where folderid=$1", folder));
+        r.Get($"FM/fmNewFile.aspx?did={doc}&fid={folder}&type=-3");
+        r.Post(eventTarget: r.Target(">a.txt<", "删除"));
+        Assert.Contains("您没有权限进行此操作", r.Html);
+        Assert.NotNull(Browser.Scalar("select id from filecont where id=$1", file));
     }
 
     [Fact]
@@ -41,6 +64,14 @@ public class FMTests
         b.PostFile("File1", file, System.Text.Encoding.UTF8.GetBytes("计划内容"), button: "cmdUpFile");
         Assert.Contains("上传成功", b.Html);
         Assert.Contains(file, b.Html);
+        var page = Unique("页") + ".aspx";
+        b.PostFile("File1", "../" + page, System.Text.Encoding.UTF8.GetBytes("<%= 6*7 %>"), button: "cmdUpFile");
+        Assert.Contains("上传成功", b.Html);
+        var stored = ((string)Browser.Scalar("select filepath from filecont where filename=$1", page)).Replace('\\', '/');
+        Assert.Equal("<%= 6*7 %>", new Browser().Get("FM" + stored));
+        var bare = Unique("说明");
+        b.PostFile("File1", bare, System.Text.Encoding.UTF8.GetBytes("无扩展名"), button: "cmdUpFile");
+        Assert.Equal("", Browser.Scalar("select ext from filecont where filename=$1", bare));
         var name = Unique("年度计划");
         // a department right before the first save: the new document stays in its folder
         b.Post(new() { ["txtFileName"] = name }, eventTarget: "cmdRightSet");
@@ -61,6 +92,7 @@ public class FMTests
         b.Post(eventTarget: "cmdRightAdd");
         Assert.Contains("SetRightType.aspx", b.Url.ToString());
         b.Get("FM/ShowBranch.aspx");
+        b.Post(new() { ["DepartmentDropList"] = "" }, "cmdAdd");
         b.Post(new() { ["DepartmentDropList"] = "1" }, "cmdAdd");
         b.Post(Browser.Image("cmdFinish"));
         Assert.Contains($"fmNewFile.aspx?did={doc}", b.Url.ToString());
@@ -90,5 +122,15 @@ public class FMTests
         Assert.Contains(name, b.Html);
         b.Post(Browser.Image("imgSearch", new() { ["chkType"] = "on", ["dropType"] = "3" }));
         Assert.DoesNotContain(name, b.Html);
+        b.Post(new() { ["chkDate"] = "on" }, eventTarget: "chkDate");
+        b.Post(new() { ["chkDate"] = "on", ["date"] = "rdoDay" }, eventTarget: "rdoDay");
+        b.Post(Browser.Image("imgSearch", new() { ["chkDate"] = "on", ["date"] = "rdoDay", ["txtDay"] = "" }));
+        Assert.Contains("不支持如此大的数字", b.Html);
+
+        // two users on the document page at once: each saves his own document
+        b.Get($"FM/fmNewFile.aspx?did={doc}&fid={target}&type=-3");
+        PortalTests.Login().Get($"FM/fmNewFile.aspx?fid={folder}&type=-2");
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtFileName"] = name + "（二）" }));
+        Assert.Equal(name + "（二）", Browser.Scalar("select docname from fmdoc where docid=$1", doc));
     }
 }

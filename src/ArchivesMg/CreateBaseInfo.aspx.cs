@@ -74,13 +74,13 @@ namespace ralralix.Webs.ArchivesMg
 				dsEmp=address.SelectAllBaseInfs();
 				for(int i=0;i<dsDep.Tables[0].Rows.Count;i++)
 				{
-					string str="depList["+i+"] = new  depClass(\""+dsDep.Tables[0].Rows[i][0].ToString()+"\",\""+dsDep.Tables[0].Rows[i][1].ToString()+"\",\""+dsDep.Tables[0].Rows[i][2].ToString()+"\");"+"\n";
+					string str="depList["+i+"] = new  depClass(\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][0].ToString())+"\",\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][1].ToString())+"\",\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][2].ToString())+"\");"+"\n";
 					Response.Write(str);
 				}
 				Response.Write("depCount="+dsDep.Tables[0].Rows.Count.ToString()+"\n");
 				for(int i=0;i<dsEmp.Tables[0].Rows.Count;i++)
 				{
-					string str="empList["+i+"] = new  empClass(\""+dsEmp.Tables[0].Rows[i][0].ToString()+"\",\""+dsEmp.Tables[0].Rows[i][1].ToString()+"\");"+"\n";
+					string str="empList["+i+"] = new  empClass(\""+HttpUtility.JavaScriptStringEncode(dsEmp.Tables[0].Rows[i][0].ToString())+"\",\""+HttpUtility.JavaScriptStringEncode(dsEmp.Tables[0].Rows[i][1].ToString())+"\");"+"\n";
 					Response.Write(str);
 				}
 				Response.Write("empCount="+dsEmp.Tables[0].Rows.Count.ToString()+"\n");
@@ -322,6 +322,8 @@ namespace ralralix.Webs.ArchivesMg
 			string returnStr="";
 			
 			string[] NNumber={"○","一","二","三","四","五","六","七","八","九"};
+			if(startIntStr.Length==2)
+				return (startIntStr[0]=='1'?"":NNumber[startIntStr[0]-'0'])+"十"+(startIntStr[1]=='0'?"":NNumber[startIntStr[1]-'0']);
 
 			for(int i=0;i<startIntStr.Length;i++)
 			{
@@ -399,7 +401,7 @@ namespace ralralix.Webs.ArchivesMg
 								days=newbase.Arc_SecretDate.Year-DateTime.Now.Year;
 								strSecretDate="★"+NumberToChina(days.ToString())+"年";
 							}
-							else if(newbase.Arc_SecretDate.Month > DateTime.Now.Month)
+							else if(newbase.Arc_SecretDate.Year == DateTime.Now.Year && newbase.Arc_SecretDate.Month > DateTime.Now.Month)
 							{
 								days=newbase.Arc_SecretDate.Month - DateTime.Now.Month;
 								strSecretDate="★"+NumberToChina(days.ToString())+"月";
@@ -453,7 +455,7 @@ namespace ralralix.Webs.ArchivesMg
 						string hour=DateTime.Now.Hour.ToString();
 						string minute=DateTime.Now.Minute.ToString();
 						string second=DateTime.Now.Second.ToString();
-						string FileName=year+month+day+hour+minute+second;
+						string FileName=year+month.PadLeft(2,'0')+day.PadLeft(2,'0')+hour.PadLeft(2,'0')+minute.PadLeft(2,'0')+second.PadLeft(2,'0')+"_"+data;
 
 						IThn.WebModules.Archives.Business.Archives basenew=new IThn.WebModules.Archives.Business.Archives(data);
 						//dynamic
@@ -530,7 +532,7 @@ namespace ralralix.Webs.ArchivesMg
 								days=newbase.Arc_SecretDate.Year-DateTime.Now.Year;
 								strSecretDate="★"+NumberToChina(days.ToString())+"年";
 							}
-							else if(newbase.Arc_SecretDate.Month > DateTime.Now.Month)
+							else if(newbase.Arc_SecretDate.Year == DateTime.Now.Year && newbase.Arc_SecretDate.Month > DateTime.Now.Month)
 							{
 								days=newbase.Arc_SecretDate.Month - DateTime.Now.Month;
 								strSecretDate="★"+NumberToChina(days.ToString())+"月";

@@ -191,6 +191,8 @@ namespace ralralix.Webs.ArchivesMg
                 arc.DeleteArchives();
                 //写日志
                 WriteOptLog("删除公文"+archivesTitle+"信息");
+                if(this.archivesdg.Items.Count==1 && this.archivesdg.CurrentPageIndex>0)
+                    this.archivesdg.CurrentPageIndex--;
                 this.archivesdgDataBind();
                
             }

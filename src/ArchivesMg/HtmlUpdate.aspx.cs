@@ -86,7 +86,7 @@ namespace ralralix.Webs.ArchivesMg
                     //档案公开
                     System.Text.StringBuilder strHtml=new System.Text.StringBuilder("[head] "+FreeTextBox1.Text);
                 
-                    string filename=this.fileName.Value;
+                    string filename=arc.Arc_HtmlPath;
                     System.Text.StringBuilder strHtmlTmpPrint=new System.Text.StringBuilder(strHtml.ToString());	//转换编辑信息传给cxcl的信息
                     System.Text.StringBuilder strHtmlTmpPre=new System.Text.StringBuilder(strHtml.ToString());	//转换编辑信息传给cxcl的信息
                     strHtmlTmpPrint.Replace("[head]",CreateBaseInfo.ReadModel("Common"));                                 

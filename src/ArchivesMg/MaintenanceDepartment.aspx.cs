@@ -67,10 +67,17 @@ namespace ralralix.Webs.ArchivesMg
         private void Button1_Click(object sender, System.EventArgs e)
         {
             //插入操作
-            Department dep=new Department();
-            dep.Depname=this.txtName.Text.Trim();
-            dep.Create();
-            this.dgDepDataBind();
+            if(EmpRightCode>=2)
+            {
+                Department dep=new Department();
+                dep.Depname=this.txtName.Text.Trim();
+                dep.Create();
+                this.dgDepDataBind();
+            }
+            else
+            {
+                Xgcnet.WebModules.JScript.Alert("您没有权限进行此操作！",-1);
+            }
         }
 
         private void dgDepartment_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)

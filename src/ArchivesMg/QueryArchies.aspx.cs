@@ -159,7 +159,7 @@ namespace ralralix.Webs.ArchivesMg
         {
             if (txtGoPage.Text.Trim() != "")
             {
-                int gopage = int.Parse(txtGoPage.Text.Trim()) - 1;
+                int gopage = int.TryParse(txtGoPage.Text.Trim(), out gopage) ? gopage - 1 : -1;
                 if (gopage >= 0 && gopage < this.archivesdg.PageCount)
                 {
                     this.archivesdg.CurrentPageIndex = gopage;//数组从零开始
@@ -198,6 +198,7 @@ namespace ralralix.Webs.ArchivesMg
 
         private void Search_Click(object sender, System.EventArgs e)
         {
+            archivesdg.CurrentPageIndex=0;
             archivesdgDataBind();
             Table3.Visible=true;
         }

@@ -37,5 +37,14 @@ namespace ralralix.BLL
 		{
 			return GetRight(0, folderID, "empid", empID);
 		}
+
+		/// <summary>
+		/// 页面上起作用的权限（kind 0 文件夹，1 文档）：人员所在部门有权限时用部门的，否则用人员自己的。
+		/// </summary>
+		public string GetRightInForce(int kind, int objID, int empID)
+		{
+			string right = GetRight(kind, objID, "depid", new ralralix.DA.FileRight().GetDepId(empID));
+			return right != "" ? right : GetRight(kind, objID, "empid", empID);
+		}
 	}
 }

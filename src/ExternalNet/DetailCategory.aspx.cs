@@ -145,9 +145,9 @@ namespace ralralix.Webs.ExternalNet
 		{
 			if(txtGoPage.Text.Trim()!="")
 			{
-				// One-based input: "2" becomes index 1. Values out of range leave the page
-				// unchanged.
-				int _goPageIndex=int.Parse(txtGoPage.Text.Trim())-1;
+				// One-based input: "2" becomes index 1. Values out of range or not a number
+				// leave the page unchanged.
+				int _goPageIndex=int.TryParse(txtGoPage.Text.Trim(),out _goPageIndex)?_goPageIndex-1:-1;
 				if((_goPageIndex>=0)&&(_goPageIndex<InfoTable.PageCount))
 					InfoTable.CurrentPageIndex=_goPageIndex;
 			}

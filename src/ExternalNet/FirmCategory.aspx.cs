@@ -47,7 +47,7 @@ namespace ralralix.Webs.ExternalNet
 				DGBind(infoKnow,"信息知识",9,10);
 				DGBind(infoPut,"信息化推进",9,10);
 				#region 指定具体的内容程序
-				string key=Request.Params["SubCateg"].ToString().Trim();
+				string key=(""+Request.Params["SubCateg"]).Trim();
 				string[] Label={"领导组成","直属机构","各市机构","申报程序","认证法规","项目经理","项目监理","获证企业","表格下载","企业认定","产品认定","软件企业年审","网站地图","机构设置","对外合作"};
 				string[] SubCategory={"GuiderForm","DirectDepart","CityDepart","ApplyStep","IdentLaw","ItemMgr","ItemSuper","IDCorp","TableDown","CheckCorp","CheckProduct","SoftYear","NetMap","SetDepart","UnionOut"};
 				int index=0;
@@ -63,9 +63,12 @@ namespace ralralix.Webs.ExternalNet
                 IThn.WebModules.OuterNet.Business.Info outinfo = new Info();
 				outinfo.Out_Category= Label[index];//获取二级栏目信息
 				DataTable outdt=outinfo.SelectCategoryOuterNetInfos().Tables[0];
-				DataRow dr=outdt.Rows[0];
-				HtmlTableCell cell=(HtmlTableCell)Table2.Rows[0].Cells[0];
-				cell.InnerHtml=dr["Out_Content"].ToString();
+				if(outdt.Rows.Count>0)
+				{
+					DataRow dr=outdt.Rows[0];
+					HtmlTableCell cell=(HtmlTableCell)Table2.Rows[0].Cells[0];
+					cell.InnerHtml=dr["Out_Content"].ToString();
+				}
 				#endregion
 			}
 		}

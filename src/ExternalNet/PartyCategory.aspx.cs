@@ -165,7 +165,7 @@ namespace ralralix.Webs.ExternalNet
 		{
 			if(txtGoPage.Text.Trim()!="")
 			{
-				int pagenumber=int.Parse(txtGoPage.Text.Trim())-1;
+				int pagenumber=int.TryParse(txtGoPage.Text.Trim(),out pagenumber)?pagenumber-1:-1;
 				if(pagenumber>=0 && pagenumber<InfoTable.PageCount)
 				{
 					InfoTable.CurrentPageIndex=pagenumber;

@@ -55,7 +55,7 @@ namespace ralralix.Webs.ExternalNet
 		{	
 			if(!Page.IsPostBack)
 			{
-				Label1.Text=Request.Params["category"].ToString();	
+				Label1.Text=HttpUtility.HtmlEncode(Request.Params["category"].ToString());	
 				searchDataBind();
 				DGBind(UnInfo,"综合新闻",7,10);
 				DGBind(NewsRep,"最新报道",7,10);

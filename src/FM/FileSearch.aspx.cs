@@ -181,9 +181,9 @@ namespace ralralix.Webs.FM
 				switch (opt)
 				{
 					case 1:
-						int day=Convert.ToInt32(txtDay.Text,10);
 						try
 						{
+							int day=Convert.ToInt32(txtDay.Text,10);
 							TimeSpan ts=new TimeSpan(day,0,0,0);
 							DateTime pdate=DateTime.Now.Subtract(ts);
 							// The cutoff is written into the filter as DateTime text in the
@@ -197,9 +197,9 @@ namespace ralralix.Webs.FM
 						break;
 					case 2:
 						//按月查找
-						int month=Convert.ToInt32(txtMonth.Text,10);
 						try
 						{
+							int month=Convert.ToInt32(txtMonth.Text,10);
 							// A month is taken as 30 days, so 2 months gives a 60-day window.
 							TimeSpan ts=new TimeSpan(30*month,0,0,0);
 							DateTime pdate=DateTime.Now.Subtract(ts);
@@ -242,45 +242,52 @@ namespace ralralix.Webs.FM
 				// In the "updated" branch, dt stays null when range parsing fails, and the view is
 				// returned filtered only by creation date.
 				DataTable dt=null;
-				switch (opt)
+				try
 				{
-					case 1:
-						int day=Convert.ToInt32(txtDay.Text,10);
-						TimeSpan ts=new TimeSpan(day,0,0,0);
-						DateTime pdate=DateTime.Now.Subtract(ts);
-						dv.RowFilter="CDate >='"+pdate+"'";
-						dt=GetIsUpdatedDoc(dv);
-						break;
-					case 2:
-						//按月查找
-						int month=Convert.ToInt32(txtMonth.Text,10);
-						ts=new TimeSpan(30*month,0,0,0);
-						pdate=DateTime.Now.Subtract(ts);
-						dv.RowFilter="CDate >='"+pdate+"'";
-						dt=GetIsUpdatedDoc(dv);
-						break;
-					case 3:
-						if(txtMaxDate.Text==string.Empty || txtMinDate.Text==string.Empty)
-						{
-							Response.Write("<script language='javascript'>alert('日期没有填写完全！');</script>");
-							dv.RowFilter="CDate>'"+DateTime.Today+"'";
-						}
-						else
-						{
-							try
+					switch (opt)
+					{
+						case 1:
+							int day=Convert.ToInt32(txtDay.Text,10);
+							TimeSpan ts=new TimeSpan(day,0,0,0);
+							DateTime pdate=DateTime.Now.Subtract(ts);
+							dv.RowFilter="CDate >='"+pdate+"'";
+							dt=GetIsUpdatedDoc(dv);
+							break;
+						case 2:
+							//按月查找
+							int month=Convert.ToInt32(txtMonth.Text,10);
+							ts=new TimeSpan(30*month,0,0,0);
+							pdate=DateTime.Now.Subtract(ts);
+							dv.RowFilter="CDate >='"+pdate+"'";
+							dt=GetIsUpdatedDoc(dv);
+							break;
+						case 3:
+							if(txtMaxDate.Text==string.Empty || txtMinDate.Text==string.Empty)
 							{
-								DateTime maxdate=Convert.ToDateTime(txtMaxDate.Text);
-								DateTime mindate=Convert.ToDateTime(txtMinDate.Text);
-								dv.RowFilter="CDate <= '"+maxdate+"' and CDate>='"+mindate+"'";
-								dt=GetIsUpdatedDoc(dv);
-							}
-							catch
-							{
-								Response.Write("<script language='javascript'>alert('日期请写成####-##-##年月日的格式！');</script>");
+								Response.Write("<script language='javascript'>alert('日期没有填写完全！');</script>");
 								dv.RowFilter="CDate>'"+DateTime.Today+"'";
 							}
-						}
-						break;
+							else
+							{
+								try
+								{
+									DateTime maxdate=Convert.ToDateTime(txtMaxDate.Text);
+									DateTime mindate=Convert.ToDateTime(txtMinDate.Text);
+									dv.RowFilter="CDate <= '"+maxdate+"' and CDate>='"+mindate+"'";
+									dt=GetIsUpdatedDoc(dv);
+								}
+								catch
+								{
+									Response.Write("<script language='javascript'>alert('日期请写成####-##-##年月日的格式！');</script>");
+									dv.RowFilter="CDate>'"+DateTime.Today+"'";
+								}
+							}
+							break;
+					}
+				}
+				catch
+				{
+					Response.Write("<script language='javascript'>alert('不支持如此大的数字！');</script>");
 				}
 				if(dt==null)
 					return dv;

@@ -96,6 +96,8 @@ namespace ralralix.Webs.FM
 		protected void cmdAdd_Click(object sender, System.EventArgs e)
 		{
 			bool isInlist=false;
+			if(DepartmentDropList.SelectedItem==null)
+				return;
 			foreach(ListItem one in lstSelBranch.Items)
 			{
 				if(one.Value==DepartmentDropList.SelectedItem.Value)

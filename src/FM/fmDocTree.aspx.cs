@@ -21,7 +21,7 @@ namespace ralralix.Webs.FM
 			if(!IsPostBack)
 			{
 				PageBegin("项目管理",true); //权限控制
-				fm_empid = Convert.ToInt16(Empid);
+				fm_empid = Convert.ToInt32(Empid);
 
 				BuildConstItems(this.TvwDoc);
 				TvwDoc.ExpandLevel = 2;

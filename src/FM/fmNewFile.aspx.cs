@@ -64,14 +64,14 @@ namespace ralralix.Webs.FM
         protected string FilePath;
         protected string dType;
         protected int DocType;
-        protected static int id;
-        protected static int type;
-        protected static int docid;
+        protected int id;
+        protected int type;
+        protected int docid;
 		protected string keyword;
 		protected string note;
 		protected string docname;
-		private static int fm_empid;
-		private static int righttype;
+		private int fm_empid;
+		private int righttype;
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -80,7 +80,7 @@ namespace ralralix.Webs.FM
 			{
 				PageBegin("文档管理",true);
 				
-				fm_empid=Convert.ToInt16(Empid);
+				fm_empid=Convert.ToInt32(Empid);
 
 				docid=Convert.ToInt32(Request.QueryString["did"]);
 				id=Convert.ToInt32(Request.QueryString["fid"]);
@@ -149,6 +149,14 @@ namespace ralralix.Webs.FM
 					}
 					filldgdRight(0,fm_empid);
 				}
+			}
+			else
+			{
+				fm_empid=Convert.ToInt32(Empid);
+				id=Convert.ToInt32(Session["_folderid"]);
+				docid=Convert.ToInt32(Session["_docid"]);
+				type=Convert.ToInt32(Session["Type"]);
+				righttype=Convert.ToInt32(Session["RightType"]);
 			}
 		}
 
@@ -387,7 +395,7 @@ namespace ralralix.Webs.FM
 			try
 			{
 				string PostedFile=File1.PostedFile.FileName;
-				string[] fname=PostedFile.Split('\\');
+				string[] fname=PostedFile.Split('\\','/');
 				string citeFilePath=this.MapPath(".")+"\\"+UpFilePath+"\\"+fname[fname.Length-1];
                 if (File.Exists(citeFilePath))
 				{
@@ -413,7 +421,7 @@ namespace ralralix.Webs.FM
 						FileName=fname[fname.Length-1];
 						
 						string[] type=FileName.Split('.');
-						dType=type[1].ToString();
+						dType=type.Length>1?type[type.Length-1]:"";
 
 
                         FilePath = "\\" + UpFilePath + "\\" + ymdFileName;
@@ -446,6 +454,11 @@ namespace ralralix.Webs.FM
            
 		private void  dgdFileInf_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			if(new ralralix.BLL.FileBLL().GetRightInForce(1,docid,fm_empid)=="Read")
+			{
+				Response.Write("<script language='javascript'>alert('您没有权限进行此操作！');</script>");
+				return;
+			}
 			int Id=Convert.ToInt32(e.Item.Cells[0].Text);
 			ralralix.DA.FileA MyFileA=new ralralix.DA.FileA();
 			MyFileA.DeleteFileCont(Id);
@@ -563,6 +576,12 @@ namespace ralralix.Webs.FM
         
 		private void dgdRight_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			string power=new ralralix.BLL.FileBLL().GetRightInForce(1,docid,fm_empid);
+			if(power=="Read"||power=="Write")
+			{
+				Response.Write("<script language='javascript'>alert('您没有权限进行此操作！');</script>");
+				return;
+			}
 			int DRighttobeID=Convert.ToInt32(e.Item.Cells[0].Text);
 			ralralix.DA.FileA QumDelDocRight=new ralralix.DA.FileA();
 			QumDelDocRight.DeleteRight(DRighttobeID,1);

@@ -51,7 +51,7 @@ namespace ralralix.Webs.FM
             {
                 // 在此处放置用户代码以初始化页面
                 PageBegin("文档管理", true);
-                fm_empid = Convert.ToInt16(Empid);
+                fm_empid = Convert.ToInt32(Empid);
                 id = Convert.ToInt32(Request.Params["id"]);
                 type = Convert.ToInt32(Request.Params["type"]);
                 docid = Convert.ToInt32(Request.Params["docid"]);
@@ -128,7 +128,7 @@ namespace ralralix.Webs.FM
             }
             else
             {
-                fm_empid = Convert.ToInt16(Empid);
+                fm_empid = Convert.ToInt32(Empid);
                 id = Convert.ToInt32(Session["_folderid"]);
                 docid = Convert.ToInt32(Session["_docid"]);
                 type = Convert.ToInt32(Session["Type"]);
@@ -162,6 +162,11 @@ namespace ralralix.Webs.FM
             {
                     if (type == -3)
                     {
+                        if (new FileBLL().GetRightInForce(0, id, fm_empid) == "Read")
+                        {
+                            Xgcnet.WebModules.JScript.Alert("您没有权限进行此操作！", -1);
+                            return;
+                        }
                         //保存文档权限
                         SaveFolderRight();
 
@@ -270,6 +275,12 @@ namespace ralralix.Webs.FM
 
         public void dgdRight_delete(Object Sender, DataGridCommandEventArgs E)//按行删除权限保存
         {
+            string power = new FileBLL().GetRightInForce(0, id, fm_empid);
+            if (power == "Read" || power == "Write")
+            {
+                Xgcnet.WebModules.JScript.Alert("您没有权限进行此操作！", -1);
+                return;
+            }
             int key = Convert.ToInt32(E.Item.Cells[0].Text);
             FileA fa = new FileA();
             fa.DeleteRight(key, 0);

@@ -26,10 +26,10 @@ namespace ralralix.Webs.FM
 		protected System.Web.UI.WebControls.Label lblOpt;
 		protected System.Web.UI.WebControls.Label lblBfolder;
 		protected System.Web.UI.WebControls.Label lblErr;
-		protected static int docid;
-		protected static int folderid;
-		private static int IsDoc=0;//判断是文档还是文件夹(0:文件夹，1文档)
-		private static int SelFolderId=0;//选择目标文档id
+		protected int docid;
+		protected int folderid;
+		private int IsDoc=0;//判断是文档还是文件夹(0:文件夹，1文档)
+		private int SelFolderId=0;//选择目标文档id
 	
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -112,8 +112,8 @@ namespace ralralix.Webs.FM
 			{
 				DataRow dr=data.NewRow();
 				dr["folderid"]=Convert.ToInt32(dv[i].Row[0].ToString(),10);
-				dr["fname"]=image+dv[i].Row[15].ToString();
-				dr["note"]=dv[i].Row[5].ToString();
+				dr["fname"]=image+System.Web.HttpUtility.HtmlEncode(dv[i].Row[15].ToString());
+				dr["note"]=System.Web.HttpUtility.HtmlEncode(dv[i].Row[5].ToString());
 				dr["empid"]=new FileA().GetEmpName(Convert.ToInt32(dv[i].Row[9].ToString()));
 				data.Rows.Add(dr);
 			}
