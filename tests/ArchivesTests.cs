@@ -168,17 +168,14 @@ public class ArchivesTests
         Browser.Scalar("delete from archivesbaseinfo where arc_id<-1000");
         var b = PortalTests.Login();
         var title = Unique("分页公文");
-        var drafts = Convert.ToInt32(Browser.Scalar("select count(*) from archivesbaseinfo where arc_draftsign"));
-        var extra = (11 - drafts % 10) % 10;
-        if (extra == 0) extra = 10;
-        if (drafts + extra <= 10) extra += 10;
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from archivesbaseinfo where arc_draftsign"));
         Browser.Scalar("insert into archivesbaseinfo (arc_id, arc_title, arc_secretdate, arc_printingdate, arc_draftsign) select -1000 - i, $1, now(), now(), true from generate_series(1, $2) i", title, extra);
         b.Get("ArchivesMg/DraftArchies.aspx?draft=true");
         b.Post(eventTarget: "btnLast");
         b.Post(eventTarget: b.Target($"<td>{-1000 - extra}</td>", "删除"));
         Assert.Null(Browser.Scalar("select arc_id from archivesbaseinfo where arc_id=$1", -1000 - extra));
-        var pages = Regex.Match(b.Html, "当前为第：(\\d+)页.*共：(\\d+)页", RegexOptions.Singleline);
-        Assert.Equal(pages.Groups[2].Value, pages.Groups[1].Value);
+        var (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal(pages, page);
 
         Browser.Scalar("insert into archivesbaseinfo (arc_id, arc_title, arc_secretgrade, arc_draftsign) select -2000 - i, $1 || i, '秘密', false from generate_series(1, 11) i", title);
         var q = PortalTests.Login();

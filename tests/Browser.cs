@@ -89,6 +89,22 @@ public class Browser
         return Html;
     }
 
+    // A grid's page label: 当前为第N页 and 共M页.
+    public static (int page, int pages) Pages(string html)
+    {
+        var m = Regex.Match(html, "当前为第：(\\d+)页.*共：(\\d+)页", RegexOptions.Singleline);
+        return (int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
+    }
+
+    // How many rows to add to a table of count rows so that its last page of ten holds one row and is not the first.
+    public static int ToOneOnTheLastPage(object count)
+    {
+        var n = Convert.ToInt32(count);
+        var extra = (11 - n % 10) % 10;
+        if (extra == 0) extra = 10;
+        return n + extra <= 10 ? extra + 10 : extra;
+    }
+
     public static object Scalar(string sql, params object[] args)
     {
         using var db = new NpgsqlConnection(Environment.GetEnvironmentVariable("PG_CONNECTION") ?? "Host=127.0.0.1;Username=oa;Password=oa;Database=oa");

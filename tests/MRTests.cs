@@ -28,6 +28,19 @@ public class MRTests
         b.Post(Browser.Image(ButtonIn(b.Html, $"<td>{free}</td>")));
         Assert.Contains("删除部门操作成功！", b.Html);
         Assert.Null(Browser.Scalar("select depid from mrdep where depid=$1", free));
+
+        // the only department on the last page: the list steps back a page
+        Browser.Scalar("delete from mrdep where depid<-1000");
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from mrdep"));
+        if (extra < 11) extra += 10;
+        Browser.Scalar("insert into mrdep (depid, branchid, depname) select -1000 - i, 1, '分页部门' from generate_series(1, $1) i", extra);
+        b.Get("MR/DepInf.aspx");
+        string next;
+        while ((next = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\"[^>]*>&gt;<").Groups[1].Value) != "")
+            b.Post(eventTarget: next);
+        b.Post(Browser.Image(ButtonIn(b.Html, $"<td>{-1000 - extra}</td>")));
+        Assert.Contains($"<td>{-999 - extra}</td>", b.Html);
+        Browser.Scalar("delete from mrdep where depid<-1000");
     }
 
     // The name of the first image button after the marker.
@@ -45,16 +58,18 @@ public class MRTests
         b.Post(new() { ["dropBranch"] = bid.ToString() }, eventTarget: "dropBranch");
         Assert.Contains($"value=\"{did}\">销售部", b.Html);
         b.Post(Browser.Image("cmdSaveCon", new() { ["txtLoginid"] = login, ["txtName"] = "李四", ["EmpSex"] = "男", ["dropPosition"] = "程序员" }));
-        Assert.Contains("新建人员操作成功！", b.Html);
-        var id = Browser.Scalar("select empid from mrbaseinf where loginid=$1 and password=$1 and depid=$2 and sex and position='程序员'", login, did);
+        var password = Regex.Match(b.Html, "新建人员操作成功！初始密码：(\\w+)'").Groups[1].Value;
+        var id = Browser.Scalar("select empid from mrbaseinf where loginid=$1 and password=$2 and depid=$3 and sex and position='程序员'", login, password, did);
         Assert.NotNull(id);
+        Assert.NotEqual(login, password);
+        Assert.Contains("李四", PortalTests.Login(login, password).Get("Right.aspx"));
 
         b.Get($"MR/EmpBase.aspx?EmpID={id}");
         Assert.Contains("logo2.jpg", b.Html);
         b.Post(Browser.Image("cmdSaveCon", new() { ["txtName"] = "李四改", ["txtMobile"] = "13900000000" }));
         Assert.Contains("修改人员操作成功！", b.Html);
         Assert.Equal("李四改", Browser.Scalar("select empname from mrbaseinf where empid=$1", id));
-        Assert.Equal(login, Browser.Scalar("select password from mrbaseinf where empid=$1", id));
+        Assert.Equal(password, Browser.Scalar("select password from mrbaseinf where empid=$1", id));
 
         b.Post(eventTarget: "cmdAddPic");
         Assert.Contains("EmpPic.aspx?PARAM_EMPID=" + id, b.Url.ToString());
@@ -85,7 +100,7 @@ public class MRTests
         b.Get($"MR/EmpVita.aspx?empid={id}");
         b.Post(Browser.Image("cmdSaveExi", new() { ["txtFDate"] = "2002-8-1", ["txtTDate"] = "2005-6-30", ["txtCompany"] = "华星公司", ["txtPosition"] = "工程师" }));
         Assert.Contains("华星公司", b.Html);
-        var visa = Browser.Scalar("select visaid from mrvisa where empid=$1", id);
+        var visa = Browser.Scalar("update mrvisa set visaid=visaid+40000 where empid=$1 returning visaid", id);
         b.Get($"MR/EmpVita.aspx?visaID={visa}");
         b.Post(Browser.Image("cmdSaveExi", new() { ["txtCompany"] = "华星集团" }));
         Assert.Equal("华星集团", Browser.Scalar("select company from mrvisa where visaid=$1", visa));
@@ -102,6 +117,19 @@ public class MRTests
         b.Get($"MR/EmpCont.aspx?ConID={con}");
         b.Post(Browser.Image("cmdSaveExi", new() { ["dropStatus"] = "终止" }));
         Assert.Equal("终止", Browser.Scalar("select status from mrcontact where conid=$1", con));
+    }
+
+    [Fact]
+    public void ClerkWithoutEditRightStaysOnTheTab()
+    {
+        var login = Unique("clerk");
+        var emp = Browser.Scalar("insert into mrbaseinf (loginid, empname, password, depid, roleid) values ($1, '办事员', 'pw', 1, 1) returning empid", login);
+        Browser.Scalar("insert into funcright (funcid, empid, rightcode) select funcid, $1, 2 from func where funcname='人员管理'", emp);
+        var b = PortalTests.Login(login, "pw");
+        b.Get($"MR/EmpEdu.aspx?PARAM_EMPID={emp}");
+        b.Post(Browser.Image("cmdSaveExi", new() { ["txtSchool1"] = "夜校" }));
+        Assert.Contains("您没有权限进行此操作！", b.Html);
+        Assert.Contains("EmpEdu.aspx", b.Url.ToString());
     }
 
     [Fact]

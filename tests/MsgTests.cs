@@ -63,6 +63,13 @@ public class MsgTests
         var msg = Browser.Scalar("select msgid from message where title=$1 and accessory='议程.txt'", title);
         Assert.Contains($"MessageID={msg}", b.Get("Msg/MessageList.aspx?MsgBox=caonote"));
 
+        // another user who posts the draft's id saves nothing into it
+        var other = PortalTests.Login(login, "pw");
+        other.Get("Msg/SendMessage.aspx?flag=1");
+        other.Html = other.Html.Replace("SendMessage.aspx?flag=1", $"SendMessage.aspx?flag=2&amp;MessageID={msg}");
+        other.Post(new() { ["txtTitle"] = "改写" }, "btnSave");
+        Assert.Equal(title, Browser.Scalar("select title from message where msgid=$1", msg));
+
         b.Get($"Msg/SendMessage.aspx?flag=2&MessageID={msg}");
         Assert.Contains($"value=\"{title}\"", b.Html);
         b.Post(new() { ["uctrlResive$lstSend"] = id.ToString() }, eventTarget: "btnOK");

@@ -55,14 +55,47 @@ public class OuterNetTests
     public void PortalFeedbackListedOpenedDeleted()
     {
         var title = Unique("意见");
-        Browser.Scalar("insert into sugstfeedback (fee_title, fee_content, fee_name, fee_datetime) values ($1, '<i>希望改进</i>', '李女士', now())", title);
+        Browser.Scalar("insert into sugstfeedback (fee_title, fee_content, fee_name, fee_datetime) values ($1, '<i>希望改进</i>', '<b>李女士</b>', now())", title);
         var id = Browser.Scalar("select fee_id from sugstfeedback where fee_title=$1", title);
         var b = PortalTests.Login();
         b.Get("OuterNet/QueryFeedback.aspx");
         Assert.Contains($"DetailFeedBack.aspx?id={id}", b.Html);
         Assert.Contains("&lt;i&gt;希望改进", b.Get($"OuterNet/DetailFeedBack.aspx?id={id}"));
+        Assert.Contains("&lt;b&gt;李女士", b.Html);
         b.Get("OuterNet/QueryFeedback.aspx");
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select fee_id from sugstfeedback where fee_id=$1", id));
+    }
+
+    [Fact]
+    public void ListsKeepTheirPageInRange()
+    {
+        Browser.Scalar("delete from sugstfeedback where fee_id<-1000");
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from sugstfeedback"));
+        Browser.Scalar("insert into sugstfeedback (fee_id, fee_title, fee_datetime) select -1000 - i, '分页', now() from generate_series(1, $1) i", extra);
+        var b = PortalTests.Login();
+        b.Get("OuterNet/QueryFeedback.aspx");
+        b.Post(eventTarget: "btnLast");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        b.Post(eventTarget: b.Target($"<td>{-1000 - extra}</td>", "删除"));
+        var (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal(pages, page);
+        Browser.Scalar("delete from sugstfeedback where fee_id<-1000");
+
+        Browser.Scalar("delete from outernetinfo where out_id<-1000");
+        Browser.Scalar("insert into outernetinfo (out_id, out_category, out_title) select -1000 - i, '对外合作', '合作项目' from generate_series(1, 11) i");
+        b.Get("OuterNet/QueryInfo.aspx");
+        b.Post(new() { ["bigCategory"] = "对外合作" }, eventTarget: "bigCategory");
+        b.Post(eventTarget: "btnNext");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        b.Post(eventTarget: b.Target("<td>-1011</td>", "删除"));
+        (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal((1, 1), (page, pages));
+        Browser.Scalar("insert into outernetinfo (out_id, out_category, out_title) values (-1012, '对外合作', '合作项目')");
+        b.Post(eventTarget: "btnNext");
+        b.Post(new() { ["bigCategory"] = "信息简报" }, eventTarget: "bigCategory");
+        (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal(1, page);
+        Browser.Scalar("delete from outernetinfo where out_id<-1000");
     }
 }

@@ -25,15 +25,28 @@ public class SmartMenuTests
         var id = Browser.Scalar("select for_id from foruminfo where for_title=$1 and for_category='建议' and for_userid=1", title);
         Assert.Contains($"DetailSuggest.aspx?id={id}", b.Html);
 
+        Browser.Scalar("update foruminfo set for_title=for_title || '<b>' where for_id=$1", id);
         var d = PortalTests.Login();
         d.Get($"SmartMenu/DetailSuggest.aspx?id={id}");
         Assert.Contains("增加菜品", d.Html);
+        Assert.Contains(title + "&lt;b&gt;", d.Html);
         d.Post(new() { ["content"] = "已采纳" }, "Create");
         Assert.Contains("管理员", d.Html);
         Assert.Contains("已采纳", d.Html);
 
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select for_id from foruminfo where for_id=$1", id));
+
+        Browser.Scalar("delete from foruminfo where for_id<-1000");
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from foruminfo where for_category='建议'"));
+        Browser.Scalar("insert into foruminfo (for_id, for_title, for_category, for_userid, for_date) select -1000 - i, '分页', '建议', 1, now() from generate_series(1, $1) i", extra);
+        b.Get("SmartMenu/CreateSuggest.aspx");
+        b.Post(eventTarget: "btnLast");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        b.Post(eventTarget: b.Target($"<td>{-1000 - extra}</td>", "删除"));
+        var (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal(pages, page);
+        Browser.Scalar("delete from foruminfo where for_id<-1000");
     }
 
     [Fact]
@@ -44,9 +57,18 @@ public class SmartMenuTests
         var name = Unique("请假单");
         var b = PortalTests.Login();
         b.Get("SmartMenu/DownloadCenter.aspx");
-        b.PostFile("fileUpload", "请假单.doc", new byte[] { 1, 2, 3, 4 }, new() { ["Category"] = type, ["Name"] = name, ["Introduction"] = "员工请假用" }, "Create");
+        b.PostFile("fileUpload", "请假单.docx", new byte[] { 1, 2, 3, 4 }, new() { ["Category"] = type, ["Name"] = name, ["Introduction"] = "员工请假用" }, "Create");
         Assert.Contains("ShowDownload.aspx", b.Url.ToString());
         var id = Browser.Scalar("select dow_id from download where dow_name=$1 and dow_category=$2 and dow_person=1", name, type);
+        Assert.EndsWith(".docx", (string)Browser.Scalar("select dow_filename from download where dow_id=$1", id));
+        foreach (var (upload, body) in new[] { ("ab", "2"), ("页.aspx", "<%= 6*7 %>") })
+        {
+            b.Get("SmartMenu/DownloadCenter.aspx");
+            b.PostFile("fileUpload", upload, System.Text.Encoding.UTF8.GetBytes(body), new() { ["Category"] = type, ["Name"] = name + upload, ["Introduction"] = "说明" }, "Create");
+            var stored = (string)Browser.Scalar("select dow_filename from download where dow_name=$1", name + upload);
+            Assert.Equal(body, new Browser().Get("SmartMenu/UploadFile/" + stored));
+            Browser.Scalar("delete from download where dow_name=$1", name + upload);
+        }
         b.Post(new() { ["Category"] = type }, eventTarget: "Category");
         Assert.Contains($"DetailDownload.aspx?id={id}", b.Html);
 

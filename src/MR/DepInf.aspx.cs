@@ -85,6 +85,8 @@ namespace ralralix.Webs.MR
 					JScript.Alert("存在于此部门相关联的信息，不能删除！");
 					return;
 				}
+				if(dgdDep.Items.Count==1 && dgdDep.CurrentPageIndex>0)
+					dgdDep.CurrentPageIndex--;
 				dgdDep.DataBind();
 			}
 			else

@@ -63,7 +63,7 @@ namespace ralralix.Webs.MR
 			}
 		}
 		
-		private void CreateNewDep()
+		private bool CreateNewDep()
 		{
 			DepData dept = new DepData();
 			DataTable issue = dept.Tables["mrdep"];
@@ -81,6 +81,7 @@ namespace ralralix.Webs.MR
 			dr["Street"] = txtStreet.Text.ToString().Trim();
 			issue.Rows.Add(dr);
 			bool success = new DepSystem().CreateDep(dept);
+			return success;
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -105,7 +106,11 @@ namespace ralralix.Webs.MR
 		{
 			if( EmpRightCode >= 2 )
 			{
-				CreateNewDep();
+				if( !CreateNewDep() )
+				{
+					JScript.Alert("新建部门操作失败！");
+					return;
+				}
 				txtName.Text = string.Empty;
 				lstBranch.SelectedIndex = -1;
 				txtManager.Text = string.Empty;
@@ -125,8 +130,10 @@ namespace ralralix.Webs.MR
 		{
 			if( EmpRightCode >= 2 )
 			{
-				CreateNewDep();
-				Response.Redirect("DepInf.aspx",false);
+				if( CreateNewDep() )
+					Response.Redirect("DepInf.aspx",false);
+				else
+					JScript.Alert("新建部门操作失败！");
 			}
 			else
 				JScript.Alert("您没有权限进行此操作！");

@@ -181,7 +181,8 @@ namespace ralralix.Webs.MR
 					DataRow Newrow=tb.NewRow();
 					Newrow["LoginID"]=txtLoginid.Text.Trim();
 					Newrow["EmpName"]=txtName.Text.Trim();
-					Newrow["Password"]=txtLoginid.Text.Trim();
+					string password=Guid.NewGuid().ToString("N").Substring(0,8);
+					Newrow["Password"]=password;
 					Newrow["Email"]=txtEmail.Text.Trim();
 					Newrow["OfficeTel"]=txtOfficetel.Text.Trim();
 					Newrow["OfficeFax"]=txtOfficefax.Text.Trim();
@@ -197,7 +198,7 @@ namespace ralralix.Webs.MR
 					else
 					{
 						lblEmpID.Text=newEmpID.ToString();
-						JScript.Alert("新建人员操作成功！");
+						JScript.Alert("新建人员操作成功！初始密码："+password);
 					}
 				}
 				else

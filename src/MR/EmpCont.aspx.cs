@@ -66,7 +66,7 @@ namespace ralralix.Webs.MR
 			string conID=Request.Params[PARAM_CONID];
 			if(conID!=null)
 			{
-				int id=System.Convert.ToInt16(conID,10);
+				int id=System.Convert.ToInt32(conID,10);
 				lblConID.Text=id.ToString();
 				EmpSystem sys=new EmpSystem();
 				DataTable dt=sys.GetEmpConTB_By_ConID(id);
@@ -112,7 +112,7 @@ namespace ralralix.Webs.MR
 				DataRow dr=tb.NewRow();
 				tb.Rows.Add(dr);
 				tb.AcceptChanges();
-				dr[PARAM_CONID]=Convert.ToInt16(this.lblConID.Text,10);
+				dr[PARAM_CONID]=Convert.ToInt32(this.lblConID.Text,10);
 				dr["FDate"]=Convert.ToDateTime(this.txtFDate.Text);
 				dr["TDate"]=Convert.ToDateTime(this.txtTDate.Text);
 				dr["Catetory"]=this.dropCate.SelectedItem.Text;

@@ -181,8 +181,8 @@ namespace ralralix.Webs.MR
 
 		protected void cmdSaveExi_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpInf.aspx",false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpInf.aspx",false);
 		}
 
 		protected void cmdSaveCon_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -199,20 +199,20 @@ namespace ralralix.Webs.MR
 
 		protected void cmdMR31_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpPers.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpPers.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
 		}
 
 		protected void cmdMr32_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpWelInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpWelInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
 		}
 
 		protected void cmdMr34_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpVisaInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpVisaInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
 		}
 
 		protected void cmdMr33_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -226,14 +226,14 @@ namespace ralralix.Webs.MR
 
 		protected void cmdMr35_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpArcInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpArcInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
 		}
 
 		protected void cmdMr36_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-			SaveEmpInf();
-			Response.Redirect("EmpContInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
+			if( !SaveEmpInf() )JScript.Alert("操作失败！");
+			else Response.Redirect("EmpContInf.aspx?PARAM_EMPID="+Request.QueryString["PARAM_EMPID"].ToString(),false);
 		}
 	}
 }

@@ -108,7 +108,7 @@ namespace ralralix.Webs.MR
 			if(EmpRightCode>=3)
 			{
 				int ItemIndex=e.Item.ItemIndex;
-				int VitaID=System.Convert.ToInt16(this.dgdData.DataKeys[ItemIndex].ToString(),10);
+				int VitaID=System.Convert.ToInt32(this.dgdData.DataKeys[ItemIndex].ToString(),10);
 				EmpSystem empSystem=new EmpSystem();
 				if(empSystem.DeleteMrVita(VitaID))
 				{

@@ -57,7 +57,7 @@ namespace ralralix.Webs.MR
 			string visaID=Request.Params[PARAM_VISAID];
 			if(visaID!=null)
 			{
-				int id=System.Convert.ToInt16(visaID,10);
+				int id=System.Convert.ToInt32(visaID,10);
 				this.lblVisaID.Text=id.ToString();
 				EmpSystem sys=new EmpSystem();
 				DataTable dt=sys.GetEmpVisaTB_By_VisaID(id);
@@ -72,7 +72,7 @@ namespace ralralix.Webs.MR
 			}
 			else
 			{
-				this.lblEmpID.Text=Request.Params["empid"];
+				this.lblEmpID.Text=HttpUtility.HtmlEncode(Request.Params["empid"]);
 			}
 		}	
 		
@@ -95,7 +95,7 @@ namespace ralralix.Webs.MR
 				DataRow dr=tb.NewRow();
 				tb.Rows.Add(dr);
 				tb.AcceptChanges();
-				dr["VisaID"]=Convert.ToInt16(this.lblVisaID.Text,10);
+				dr["VisaID"]=Convert.ToInt32(this.lblVisaID.Text,10);
 				dr["FDate"]=Convert.ToDateTime(this.txtFDate.Text);
 				dr["TDate"]=Convert.ToDateTime(this.txtTDate.Text);
 				dr["Company"]=this.txtCompany.Text;

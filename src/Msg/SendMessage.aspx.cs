@@ -151,7 +151,8 @@ namespace ralralix.Webs.Msg
 			{
 				if( "2" == flag )
 				{
-					new MsgObj().InsertAgain(Request.Params["MessageID"].ToString(),msgObj,0);
+					if( new MsgObj().SeeDraft(Request.Params["MessageID"].ToString(),Empid).Tables["draftmsg"].Rows.Count > 0 )
+						new MsgObj().InsertAgain(Request.Params["MessageID"].ToString(),msgObj,0);
 				}
 				else
 				{
@@ -172,7 +173,8 @@ namespace ralralix.Webs.Msg
 			{
 				if( "2" == flag )
 				{
-					new MsgObj().InsertAgain(Request.Params["MessageID"].ToString(),msgObj,2);
+					if( new MsgObj().SeeDraft(Request.Params["MessageID"].ToString(),Empid).Tables["draftmsg"].Rows.Count > 0 )
+						new MsgObj().InsertAgain(Request.Params["MessageID"].ToString(),msgObj,2);
 				}
 				else
 				{

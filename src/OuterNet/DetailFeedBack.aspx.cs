@@ -41,19 +41,19 @@ namespace ralralix.Webs.OuterNet
 
 				SugstFeedback feedBack=new SugstFeedback(int.Parse(feeID));
 				
-				title.Text=feedBack.Fee_Title;
+				title.Text=Server.HtmlEncode(feedBack.Fee_Title);
 				
-				email.Text=feedBack.Fee_Email;
+				email.Text=Server.HtmlEncode(feedBack.Fee_Email);
 
-				name.Text=feedBack.Fee_Name;
+				name.Text=Server.HtmlEncode(feedBack.Fee_Name);
 
-				phone.Text=feedBack.Fee_Phone;
+				phone.Text=Server.HtmlEncode(feedBack.Fee_Phone);
 
-				address.Text=feedBack.Fee_Address;
+				address.Text=Server.HtmlEncode(feedBack.Fee_Address);
 
 				pubdate.Text=feedBack.Fee_DateTime.ToShortDateString();
 
-				zp.Text=feedBack.Fee_Zip;
+				zp.Text=Server.HtmlEncode(feedBack.Fee_Zip);
 
 				strTemp=feedBack.Fee_Content;
 				strTemp=Server.HtmlEncode (strTemp);

@@ -92,7 +92,7 @@ namespace ralralix.Webs.OuterNet
 		{
 			if(txtGoPage.Text.Trim()!="")
 			{
-				int newPageIndex=int.Parse(txtGoPage.Text.Trim())-1;
+				int newPageIndex=int.TryParse(txtGoPage.Text.Trim(),out newPageIndex)?newPageIndex-1:-1;
 
 				if(newPageIndex>=0 && newPageIndex<Infodg.PageCount)
 				{
@@ -152,6 +152,8 @@ namespace ralralix.Webs.OuterNet
 				{
 					WriteOptLog("删除反馈"+feedBack.Fee_Title+"信息");
 
+					if(Infodg.Items.Count==1 && Infodg.CurrentPageIndex>0)
+						Infodg.CurrentPageIndex--;
 					InfodgDataBind();
 				}
 				else

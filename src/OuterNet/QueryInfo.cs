@@ -193,6 +193,7 @@ namespace ralralix.Webs.OuterNet
 		/// </summary>
 		private void subCategory_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			Infodg.CurrentPageIndex = 0;
 			InfodgDataBind(subCategory.SelectedValue);
 		}
 
@@ -201,6 +202,7 @@ namespace ralralix.Webs.OuterNet
 			//根据大类来确定子类，再来显示datagrid
 			string strCategory = bigCategory.SelectedValue;
 			droplistDataBind(strCategory);
+			Infodg.CurrentPageIndex = 0;
 			InfodgDataBind(subCategory.SelectedValue);
 		}
 
@@ -219,6 +221,8 @@ namespace ralralix.Webs.OuterNet
 				if(info.DeleteOuterNetInfo())
 				{
 					WriteOptLog("删除"+info.Out_Title+"信息");
+					if(Infodg.Items.Count == 1 && Infodg.CurrentPageIndex > 0)
+						Infodg.CurrentPageIndex--;
 					InfodgDataBind(subCategory.SelectedValue);
 				}
 				else
@@ -246,7 +250,7 @@ namespace ralralix.Webs.OuterNet
 		{
 			if(this.txtGoPage.Text.Trim() !="")
 			{
-				int page = int.Parse(this.txtGoPage.Text.Trim())-1;
+				int page = int.TryParse(this.txtGoPage.Text.Trim(), out page) ? page-1 : -1;
 				if(page>=0 && page<this.Infodg.PageCount)
 				{
 					this.Infodg.CurrentPageIndex = page ;

@@ -73,7 +73,7 @@ namespace ralralix.Webs.SmartMenu
 		{
 			if(this.txtGoPage.Text.Trim() !="")
 			{
-				int page = int.Parse(this.txtGoPage.Text.Trim())-1;
+				int page = int.TryParse(this.txtGoPage.Text.Trim(), out page) ? page-1 : -1;
 				if(page>=0 && page<this.Suggestsdg.PageCount)
 				{
 					this.Suggestsdg.CurrentPageIndex = page ;
@@ -178,6 +178,8 @@ namespace ralralix.Webs.SmartMenu
 				forum.Delete();//系统信息和建议用户信息都不能再显示
 				//写操作日志……
 				WriteOptLog("删除意见"+forum.For_Title+"信息");
+				if(Suggestsdg.Items.Count == 1 && Suggestsdg.CurrentPageIndex > 0)
+					Suggestsdg.CurrentPageIndex--;
 				SuggestsdgDataBind();
 				
 			}

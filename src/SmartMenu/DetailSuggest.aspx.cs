@@ -30,7 +30,7 @@ namespace ralralix.Webs.SmartMenu
 				int id = Convert.ToInt32(Request.Params[0].ToString().Trim());
 				FormInfo fmInfo = new FormInfo(id);
 				frDate.Text = fmInfo.For_Date.ToShortDateString();
-				fmTitle.Text = fmInfo.For_Title;
+				fmTitle.Text = Server.HtmlEncode(fmInfo.For_Title);
 				string fcontent = fmInfo.For_Content;
 				fcontent = Server.HtmlEncode(fcontent);
 				fcontent = fcontent.Replace(" ","&nbsp;"); 

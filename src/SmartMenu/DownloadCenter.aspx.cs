@@ -91,7 +91,7 @@ namespace ralralix.Webs.SmartMenu
 					try 
 					{
 						string fn = System.IO.Path.GetFileName(fileUpload.PostedFile.FileName);
-						string extend =fn.Substring(fn.Length-3);
+						string extend =Path.GetExtension(fn).TrimStart('.');
 		
 						string yr = System.DateTime.Now.Year.ToString();
 						string mh = System.DateTime.Now.Month.ToString(); 
@@ -101,7 +101,7 @@ namespace ralralix.Webs.SmartMenu
 						string mi = System.DateTime.Now.Minute.ToString();
 						string se = System.DateTime.Now.Second.ToString(); 
 		
-						string SaveFilename = yr+mh+dy+hr+mi+se;
+						string SaveFilename = yr+mh.PadLeft(2,'0')+dy.PadLeft(2,'0')+hr.PadLeft(2,'0')+mi.PadLeft(2,'0')+se.PadLeft(2,'0')+"_"+Guid.NewGuid().ToString("N").Substring(0,8);
 		
 						fileUpload.PostedFile.SaveAs(Path.Combine(strSavePath,SaveFilename+"."+extend));
 		
@@ -111,6 +111,7 @@ namespace ralralix.Webs.SmartMenu
 					{
 						StatusMessage.Text = ex.Message;
 						StatusMessage.Visible = true;   
+						return;
 					}
 				}
 			}
