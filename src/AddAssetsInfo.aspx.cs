@@ -159,6 +159,8 @@ namespace ralralix.Webs
 
 			private void btnOK_Click(object sender, System.EventArgs e)
 			{
+				if(!Page.IsValid)
+					return;
 				System.Data.SqlClient.SqlConnection myCn=new System.Data.SqlClient.SqlConnection(strconn);
 				System.Data.SqlClient.SqlCommand myCmd=new System.Data.SqlClient.SqlCommand("AssetsSp_Insert",myCn);
 				myCmd.CommandType=System.Data.CommandType.StoredProcedure;
@@ -185,23 +187,28 @@ namespace ralralix.Webs
 
 				System.Data.SqlClient.SqlParameter parmDepName=new System.Data.SqlClient.SqlParameter("@Department",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmDepName);
-				// Requires a selected department and employee. An empty list leaves SelectedItem
-				// null.
-				parmDepName.Value=dropDep.SelectedItem.Text;
+				// A branch without departments stores an empty department and employee.
+				parmDepName.Value=dropDep.SelectedItem==null?String.Empty:dropDep.SelectedItem.Text;
 
 				System.Data.SqlClient.SqlParameter parmEmpName=new System.Data.SqlClient.SqlParameter("@EmpName",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmEmpName);
-				parmEmpName.Value=dropEmp.SelectedItem.Text;
+				parmEmpName.Value=dropEmp.SelectedItem==null?String.Empty:dropEmp.SelectedItem.Text;
 				
 				System.Data.SqlClient.SqlParameter parmEmpGetDate=new System.Data.SqlClient.SqlParameter("@EmpGetDate",System.Data.SqlDbType.DateTime);
 				myCmd.Parameters.Add(parmEmpGetDate);
 				parmEmpGetDate.Value=EmpGetDate.Text.Trim();
 
 				myCn.Open();
-				myCmd.ExecuteNonQuery();
-				// Closed before Redirect because Redirect ends the request and later lines do not
-				// run.
-				myCn.Close();
+				try
+				{
+					myCmd.ExecuteNonQuery();
+				}
+				finally
+				{
+					// Closed before Redirect because Redirect ends the request and later lines do not
+					// run.
+					myCn.Close();
+				}
 				Response.Redirect("AssetsMg.aspx");
 			}
 

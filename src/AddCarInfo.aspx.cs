@@ -136,6 +136,8 @@ namespace ralralix.Webs
 			/// </summary>
 			private void btnOK_Click(object sender, System.EventArgs e)
 			{
+				if(!Page.IsValid)
+					return;
 				System.Data.SqlClient.SqlConnection myCn=new System.Data.SqlClient.SqlConnection(strconn);
 				System.Data.SqlClient.SqlCommand myCmd=new System.Data.SqlClient.SqlCommand("CarSp_Insert",myCn);
 				myCmd.CommandType=System.Data.CommandType.StoredProcedure;
@@ -162,22 +164,27 @@ namespace ralralix.Webs
 
 				System.Data.SqlClient.SqlParameter parmDepName=new System.Data.SqlClient.SqlParameter("@Department",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmDepName);
-				// Department and employee must both have a selection, otherwise SelectedItem is
-				// null.
-				parmDepName.Value=dropDep.SelectedItem.Text;
+				// A branch without departments stores an empty department and employee.
+				parmDepName.Value=dropDep.SelectedItem==null?String.Empty:dropDep.SelectedItem.Text;
 
 				System.Data.SqlClient.SqlParameter parmEmpName=new System.Data.SqlClient.SqlParameter("@EmpName",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmEmpName);
-				parmEmpName.Value=dropEmp.SelectedItem.Text;
+				parmEmpName.Value=dropEmp.SelectedItem==null?String.Empty:dropEmp.SelectedItem.Text;
 				
 				System.Data.SqlClient.SqlParameter parmEmpGetDate=new System.Data.SqlClient.SqlParameter("@EmpGetDate",System.Data.SqlDbType.DateTime);
 				myCmd.Parameters.Add(parmEmpGetDate);
 				parmEmpGetDate.Value=EmpGetDate.Text.Trim();
 
 				myCn.Open();
-				myCmd.ExecuteNonQuery();
-				// Must come before Redirect, which ends the request.
-				myCn.Close();
+				try
+				{
+					myCmd.ExecuteNonQuery();
+				}
+				finally
+				{
+					// Must come before Redirect, which ends the request.
+					myCn.Close();
+				}
 				Response.Redirect("CarMg.aspx");
 			}
 

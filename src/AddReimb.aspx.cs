@@ -149,13 +149,15 @@ namespace ralralix.Webs
 			/// </summary>
 			private void btnOK_Click(object sender, System.EventArgs e)
 			{
+				if(!Page.IsValid)
+					return;
 				System.Data.SqlClient.SqlConnection myCn=new System.Data.SqlClient.SqlConnection(strconn);
 				System.Data.SqlClient.SqlCommand myCmd=new System.Data.SqlClient.SqlCommand("ReimbSp_Insert",myCn);
 				myCmd.CommandType=System.Data.CommandType.StoredProcedure;
 			
 				System.Data.SqlClient.SqlParameter parmEmpName=new System.Data.SqlClient.SqlParameter("@EmpName",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmEmpName);
-				parmEmpName.Value=dropEmp.SelectedItem.Text;
+				parmEmpName.Value=dropEmp.SelectedItem==null?String.Empty:dropEmp.SelectedItem.Text;
 
 				System.Data.SqlClient.SqlParameter parmReimbAffect=new System.Data.SqlClient.SqlParameter("@ReimbAffect",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmReimbAffect);
@@ -179,13 +181,20 @@ namespace ralralix.Webs
 
 				System.Data.SqlClient.SqlParameter parmDepName=new System.Data.SqlClient.SqlParameter("@Department",System.Data.SqlDbType.NVarChar,50);
 				myCmd.Parameters.Add(parmDepName);
-				// Needs a selected department. An empty department list leaves SelectedItem null.
-				parmDepName.Value=dropDep.SelectedItem.Text;
+				// A branch without departments stores an empty department and, having no
+				// employees either, an empty employee.
+				parmDepName.Value=dropDep.SelectedItem==null?String.Empty:dropDep.SelectedItem.Text;
 
 				myCn.Open();
-				myCmd.ExecuteNonQuery();
-				// Closed before Redirect, since Redirect ends the request.
-				myCn.Close();
+				try
+				{
+					myCmd.ExecuteNonQuery();
+				}
+				finally
+				{
+					// Closed before Redirect, since Redirect ends the request.
+					myCn.Close();
+				}
 				Response.Redirect("ReimbMg.aspx");
 			}
 		}

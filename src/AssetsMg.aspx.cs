@@ -126,6 +126,7 @@ namespace ralralix.Webs
 
 			private void ImgBdel_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 			{
+				int deleted=0;
 				foreach(DataGridItem eachDataGridItem in dgContent.Items)
 				{
 					// Column 0 must hold the asset ID as plain cell text.
@@ -135,8 +136,12 @@ namespace ralralix.Webs
 						// Each row is deleted with its own connection and command, with no
 						// transaction. A failure partway leaves earlier rows already deleted.
 						PubDgDelete(pubID);
+						deleted++;
 					}
 				}
+				// A later page whose rows are all deleted is gone: show the one before it.
+				if(deleted==dgContent.Items.Count && dgContent.CurrentPageIndex>0)
+					dgContent.CurrentPageIndex--;
 				// Shown even when no row was checked.
 				JScript.Alert("删除成功！");
 				// Rebound once, after all deletes, so the grid reflects the removals.

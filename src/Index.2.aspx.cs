@@ -58,7 +58,10 @@ namespace ralralix.Webs
 			Info info = new Info();
 			info.Out_Category = "最新报道"; 
 
-			DataRow dr = info.SelectHeadLine().Tables[0].Rows[0];
+			DataTable headTable = info.SelectHeadLine().Tables[0];
+			if(headTable.Rows.Count == 0)
+				return;
+			DataRow dr = headTable.Rows[0];
 			headimg.ImageUrl = "OuterNet/InfoImg/"+dr["Hea_PicPath"].ToString();
 		
 			string infoContent = dr["Out_Content"].ToString();

@@ -73,8 +73,8 @@ namespace ralralix.Webs
 		{
 			//判断验证码
 			string sign=TextBox2.Text.Trim ();
-			// Throws if the session has lost "sign", for example after it expires.
-			string s2=Session["sign"].ToString ();
+			// A session that has lost "sign", for example after it expires, matches nothing.
+			string s2=Convert.ToString(Session["sign"]);
 			// Plain ordinal string compare; the typed text is trimmed but "042" does not match
 			// "42".
 			if (sign==s2)

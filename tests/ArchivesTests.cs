@@ -147,6 +147,7 @@ public class ArchivesTests
     [InlineData("DataMaintenance/ArcMainIndex.aspx", "类属词", "类属词")]
     public void WordListsAddEditDelete(string page, string category, string stored)
     {
+        Browser.Scalar("delete from datamaintenance where mai_category=$1 and mai_content='分页'", stored);
         var b = PortalTests.Login();
         b.Get(page);
         if (category != null) b.Post(new() { ["Category"] = category }, eventTarget: "Category");
@@ -160,6 +161,18 @@ public class ArchivesTests
         Assert.Equal(word + "改", Browser.Scalar("select mai_content from datamaintenance where mai_id=$1", id));
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select mai_id from datamaintenance where mai_id=$1", id));
+
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from datamaintenance where mai_category=$1", stored));
+        Browser.Scalar("insert into datamaintenance (mai_category, mai_content) select $1, '分页' from generate_series(1, $2)", stored, extra);
+        var last = Browser.Scalar("select max(mai_id) from datamaintenance where mai_category=$1 and mai_content='分页'", stored);
+        b.Get(page);
+        if (category != null) b.Post(new() { ["Category"] = category }, eventTarget: "Category");
+        b.Post(eventTarget: "btnLast");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        b.Post(eventTarget: b.Target($"<td>{last}</td>", "删除"));
+        var (shown, pages) = Browser.Pages(b.Html);
+        Assert.Equal(pages, shown);
+        Browser.Scalar("delete from datamaintenance where mai_category=$1 and mai_content='分页'", stored);
     }
 
     [Fact]

@@ -26,6 +26,8 @@ public class MeetingTests
         Browser.Scalar("insert into sendarchives (empid, arc_id, sen_type) values (1, $1, '会议')", id);
         var b = PortalTests.Login();
         Assert.Contains(title, b.Get("MeetingInfo/CheckMeeting.aspx"));
+        b.Post(new() { ["txtGoPage"] = "一" }, "btnGo");
+        Assert.Contains(title, b.Html);
         Assert.Contains("MeetingInfo/CheckMeeting.aspx", b.Get("Right.aspx"));
     }
 
@@ -37,9 +39,13 @@ public class MeetingTests
         b.Get("MeetingInfo/OperateMeetingInfo.aspx");
         Tick(b, id, "putoffbt");
         Assert.Contains("putoffDate", b.Html);
-        Tick(b, id, "okputoff", new() { ["putoffDate"] = "2030-1-5", ["hour"] = "10", ["muinit"] = "30" });
+        Tick(b, id, "okputoff", new() { ["putoffDate"] = "2030-1-5", ["hour"] = "十", ["muinit"] = "30" });
+        Assert.Contains("具体时间必须为数字！", b.Html);
+        b.Get("MeetingInfo/OperateMeetingInfo.aspx");
+        Tick(b, id, "putoffbt");
+        Tick(b, id, "okputoff", new() { ["putoffDate"] = "2030-1-5", ["hour"] = "1", ["muinit"] = "1" });
         Assert.Contains("开会推迟成功！", b.Html);
-        Assert.Equal(new DateTime(2030, 1, 5, 10, 30, 0), Browser.Scalar("select mee_startdate from meetingbaseinfo where mee_id=$1", id));
+        Assert.Equal(new DateTime(2030, 1, 5, 1, 1, 0), Browser.Scalar("select mee_startdate from meetingbaseinfo where mee_id=$1", id));
 
         b.Get("MeetingInfo/OperateMeetingInfo.aspx");
         Tick(b, id, "cancelbt");
@@ -61,6 +67,15 @@ public class MeetingTests
         Assert.Contains("会议出席考核完毕！", b.Html);
         Assert.Equal("管理员", Browser.Scalar("select mee_factpresenter from meetingbaseinfo where mee_id=$1", id));
 
+        // two ticked meetings: neither gets the minutes
+        var other = Meeting(Unique("另一个会"), -1);
+        b.Get("MeetingInfo/OperateMeetingInfo.aspx");
+        b.Post(button: "summerybt");
+        var form = new[] { id, other }.ToDictionary(m => Regex.Match(b.Html, $"<td>{m}</td><td>\\s*<input[^>]*name=\"([^\"]+)\"").Groups[1].Value, m => "on");
+        form["summrybox"] = "两个会的纪要";
+        b.Post(form, "oksummery");
+        Assert.Contains("请选择一项进行操作！", b.Html);
+        Assert.Equal(0L, Browser.Scalar("select count(mee_summery) from meetingbaseinfo where mee_id in ($1, $2)", id, other));
         b.Get("MeetingInfo/OperateMeetingInfo.aspx");
         Tick(b, id, "summerybt");
         Tick(b, id, "oksummery", new() { ["summrybox"] = "会议决定下月检查" });
@@ -96,6 +111,9 @@ public class MeetingTests
         var b = PortalTests.Login();
         b.Get("MeetingInfo/QueryMeetingInfos.aspx");
         Assert.Contains($"<option value=\"{grade}\">", b.Html);
+        for (int i = 0; i < 10; i++) Meeting(title, 2, "其他级别");
+        b.Post(new() { ["TitleCk"] = "on", ["Title"] = title }, "Create");
+        b.Post(eventTarget: "btnNext");
         b.Post(new() { ["TitleCk"] = "on", ["Title"] = title, ["GradeCk"] = "on", ["Grade"] = grade }, "Create");
         Assert.Contains($"<td>{id}</td>", b.Html);
         Assert.Single(Regex.Matches(b.Html, $"<td>{title}</td>"));

@@ -121,6 +121,19 @@ public class MsgTests
         b.Post(eventTarget: "cmdLastDay");
         Assert.Contains($"ID={id}>", b.Html);
 
+        // another user opening the week view leaves this user's browsed week alone
+        b.Post(eventTarget: "cmdNextDay");
+        PortalTests.Login().Get("Schedule/depsch.aspx");
+        b.Post(eventTarget: "cmdNextDay");
+        var twoWeeks = DateTime.Now.AddDays(14);
+        Assert.Contains($"{twoWeeks.Year}年{twoWeeks.Month}月{twoWeeks.Day}日", b.Html);
+
+        // an item whose id is above 32767
+        Browser.Scalar("delete from schedule where schid=40000");
+        Browser.Scalar("insert into schedule (schid, empid, subject, content, fdate) values (40000, 1, '大编号', '', now())");
+        Assert.Contains("ID=40000>", b.Get("Schedule/depsch.aspx"));
+        Browser.Scalar("delete from schedule where schid=40000");
+
         var later = DateTime.Now.AddHours(2);
         b.Get("Schedule/SchAddUp.aspx?reurl=depsch.aspx");
         b.Post(new() { ["txtSubject"] = soon, ["txtDate"] = later.ToString("yyyy-MM-dd"), ["txtTime"] = later.ToString("HH:mm") }, "btnSave");

@@ -28,6 +28,7 @@ public class OtherMgTests
         b.Post(new() { ["CheckBox2"] = "on" }, eventTarget: "CheckBox2");
         b.Post(new() { ["ImgBdel.x"] = "1", ["ImgBdel.y"] = "1" });
         Assert.Contains("删除成功", b.Html);
+        Assert.Matches("<td>\\d+</td><td>\\s*<input", b.Html);
         foreach (var id in ids)
             Assert.Null(Browser.Scalar($"select {key} from {table} where {key}=$1", int.Parse(id)));
         Assert.True(Convert.ToInt64(Browser.Scalar($"select count(*) from {table}")) >= 10);
@@ -70,6 +71,15 @@ public class OtherMgTests
         var cause = Unique("出差");
         AddListTickDelete("AddReimb.aspx", new() { ["ReimbAffect"] = cause, ["ReimbMoney"] = "120", ["ReimbDate"] = "2006-6-1" },
             "ReimbMg.aspx", "reimb", "reimbid", cause);
+
+        // a branch without departments
+        var lone = Browser.Scalar("insert into branch (branchname) values ($1) returning branchid", Unique("空分部"));
+        var b = new Browser();
+        b.Get("otherMg/AddReimb.aspx");
+        b.Post(new() { ["dropBranch"] = lone.ToString() }, eventTarget: "dropBranch");
+        b.Post(new() { ["ReimbAffect"] = cause + "2", ["ReimbMoney"] = "50", ["ReimbDate"] = "2006-6-2" }, "btnOK");
+        Assert.EndsWith("otherMg/ReimbMg.aspx", b.Url.ToString());
+        Assert.Equal("", Browser.Scalar("select department from reimb where reimbaffect=$1", cause + "2"));
     }
 
     [Fact]

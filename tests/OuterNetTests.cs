@@ -1,6 +1,8 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
+// With PortalTests: the portal test hides the headlines for a moment.
+[Collection("login log")]
 public class OuterNetTests
 {
     static string Unique(string s) => s + Guid.NewGuid().ToString("N")[..6];

@@ -19,6 +19,17 @@ public class PortalTests
         Assert.Matches("<img id=\"headimg\" src=\"OuterNet/InfoImg/[^\"]+\"", b.Html);
         Assert.Contains("<a href=\"ExternalNet/ModulInfo.aspx?id=", b.Html);
         Assert.Contains("ExterHeader1$btnlogin", b.Html);
+
+        // no headline yet: the home page still opens
+        Browser.Scalar("update outernetinfo set out_category='最新报道（暂）' where out_category='最新报道' and out_id in (select out_id from headline)");
+        try
+        {
+            Assert.Contains("ExterHeader1$btnlogin", b.Get("Index.aspx"));
+        }
+        finally
+        {
+            Browser.Scalar("update outernetinfo set out_category='最新报道' where out_category='最新报道（暂）'");
+        }
     }
 
     [Fact]

@@ -99,6 +99,18 @@ public class SmartMenuTests
         Assert.Equal(name + "改", Browser.Scalar("select cat_name from lawcategory where cat_id=$1", id));
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select cat_id from lawcategory where cat_id=$1", id));
+
+        Browser.Scalar("delete from lawcategory where cat_id<-1000");
+        var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from lawcategory"));
+        Browser.Scalar("insert into lawcategory (cat_id, cat_number, cat_name) select -1000 - i, '9999', '分页类型' from generate_series(1, $1) i", extra);
+        b.Get("LawConsultation/LawCategoryMg.aspx");
+        b.Post(eventTarget: "btnLast");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        var last = Regex.Match(b.Html, "<td>(-\\d+)</td>").Groups[1].Value;
+        b.Post(eventTarget: b.Target($"<td>{last}</td>", "删除"));
+        var (page, pages) = Browser.Pages(b.Html);
+        Assert.Equal(pages, page);
+        Browser.Scalar("delete from lawcategory where cat_id<-1000");
     }
 
     [Fact]
@@ -128,5 +140,22 @@ public class SmartMenuTests
         b.Post(new() { ["Law_Category"] = "软件业法规" }, eventTarget: "Law_Category");
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select law_id from lawconsultation where law_id=$1", id));
+
+        var category = Unique("分页法规");
+        Browser.Scalar("delete from lawconsultation where law_id<-1000");
+        Browser.Scalar("insert into lawcategory (cat_number, cat_name) values ('9998', $1)", category);
+        Browser.Scalar("insert into lawconsultation (law_id, law_name, law_pubdate, law_category) select -1000 - i, '分页', now(), $1 from generate_series(1, 11) i", category);
+        b.Get("LawConsultation/LawListMg.aspx");
+        b.Post(new() { ["Law_Category"] = category }, eventTarget: "Law_Category");
+        b.Post(eventTarget: "btnNext");
+        b.Post(new() { ["txtGoPage"] = "末" }, "btnGo");
+        b.Post(eventTarget: b.Target("<td>-1011</td>", "删除"));
+        Assert.Equal((1, 1), Browser.Pages(b.Html));
+        Browser.Scalar("insert into lawconsultation (law_id, law_name, law_pubdate, law_category) values (-1012, '分页', now(), $1)", category);
+        b.Post(eventTarget: "btnNext");
+        b.Post(new() { ["Law_Category"] = "软件业法规" }, eventTarget: "Law_Category");
+        Assert.Equal(1, Browser.Pages(b.Html).page);
+        Browser.Scalar("delete from lawconsultation where law_id<-1000");
+        Browser.Scalar("delete from lawcategory where cat_name=$1", category);
     }
 }

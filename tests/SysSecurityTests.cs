@@ -101,7 +101,10 @@ public class SysSecurityTests
         var number = code.Groups[1].Success ? code.Groups[1].Value : code.Groups[2].Value;
         b.Post(new() { ["TextBox2"] = number + "9" }, "Button1");
         Assert.Contains("<span id=\"Label1\">NO</span>", b.Html);
+        var expired = new Browser { Html = b.Html, Url = b.Url };
         b.Post(new() { ["TextBox2"] = number }, "Button1");
         Assert.Contains("<span id=\"Label1\">OK</span>", b.Html);
+        expired.Post(new() { ["TextBox2"] = number }, "Button1");
+        Assert.Contains("<span id=\"Label1\">NO</span>", expired.Html);
     }
 }

@@ -150,6 +150,8 @@ namespace ralralix.Webs.DataMaintenance
 				int Id=Convert.ToInt32(e.Item.Cells[0].Text);
 				DataMaintenance M_main=new DataMaintenance(Id);
 				M_main.Delete();
+				if(mainIndexdg.Items.Count==1 && mainIndexdg.CurrentPageIndex>0)
+					mainIndexdg.CurrentPageIndex--;
 				mainIndexdgDataBind();
 			}
 			else
@@ -260,8 +262,8 @@ namespace ralralix.Webs.DataMaintenance
 			if(txtGoPage.Text.Trim()!="")
 			{
 				// The user types a one-based page number, so "3" becomes index 2. An index outside
-				// 0 to PageCount-1 is ignored and the current page is shown again.
-				int _goPageIndex=int.Parse(txtGoPage.Text.Trim())-1;
+				// 0 to PageCount-1, or no number, is ignored and the current page is shown again.
+				int _goPageIndex=int.TryParse(txtGoPage.Text.Trim(),out _goPageIndex)?_goPageIndex-1:-1;
 				if((_goPageIndex>=0)&&(_goPageIndex<mainIndexdg.PageCount))
 					mainIndexdg.CurrentPageIndex=_goPageIndex;
 			}

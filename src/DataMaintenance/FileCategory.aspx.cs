@@ -148,6 +148,8 @@ namespace ralralix.Webs.DataMaintenance
 				int Id=Convert.ToInt32(e.Item.Cells[0].Text);
 				DataMaintenance M_main=new DataMaintenance(Id);
 				M_main.Delete();
+				if(mainIndexdg.Items.Count==1 && mainIndexdg.CurrentPageIndex>0)
+					mainIndexdg.CurrentPageIndex--;
 				mainIndexdgDataBind();
 			}
 			else
@@ -277,9 +279,9 @@ namespace ralralix.Webs.DataMaintenance
 		{
 			if(txtGoPage.Text.Trim()!="")
 			{
-				// Input is one-based: "1" becomes index 0. Out-of-range numbers leave the current
-				// page unchanged.
-				int _goPageIndex=int.Parse(txtGoPage.Text.Trim())-1;
+				// Input is one-based: "1" becomes index 0. Out-of-range numbers or no number leave
+				// the current page unchanged.
+				int _goPageIndex=int.TryParse(txtGoPage.Text.Trim(),out _goPageIndex)?_goPageIndex-1:-1;
 				if((_goPageIndex>=0)&&(_goPageIndex<mainIndexdg.PageCount))
 					mainIndexdg.CurrentPageIndex=_goPageIndex;
 			}

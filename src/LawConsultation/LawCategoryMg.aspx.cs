@@ -110,8 +110,8 @@ namespace ralralix.Webs.LawConsultation
 			if (txtGoPage.Text.Trim() != "") 
 			{
 				// The typed page is one-based: typing 3 selects index 2. A page outside 1 to
-				// PageCount is ignored and the grid just rebinds.
-				int goPage = int.Parse(txtGoPage.Text.Trim()) - 1;
+				// PageCount, or no number, is ignored and the grid just rebinds.
+				int goPage = int.TryParse(txtGoPage.Text.Trim(), out goPage) ? goPage - 1 : -1;
 				if (goPage >= 0 && goPage < LawCategorydg.PageCount) 
 					LawCategorydg.CurrentPageIndex = goPage;
 			}
@@ -232,6 +232,8 @@ namespace ralralix.Webs.LawConsultation
 
 				this.WriteOptLog("删除法律类型" + lawcateg.Cat_Name + "信息");
 
+				if (LawCategorydg.Items.Count == 1 && LawCategorydg.CurrentPageIndex > 0)
+					LawCategorydg.CurrentPageIndex--;
 				this.dgDateBind();
 			}
 			else

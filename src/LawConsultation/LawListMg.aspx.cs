@@ -91,7 +91,7 @@ namespace ralralix.Webs.LawConsultation
 		{
 			if (txtGoPage.Text.Trim() != "") 
 			{
-				int goPage = int.Parse(txtGoPage.Text.Trim()) - 1;
+				int goPage = int.TryParse(txtGoPage.Text.Trim(), out goPage) ? goPage - 1 : -1;
 				if (goPage >= 0 && goPage < Lawdg.PageCount) 
 					Lawdg.CurrentPageIndex = goPage;
 			}
@@ -129,8 +129,8 @@ namespace ralralix.Webs.LawConsultation
 
 		private void Law_Category_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// A new filter keeps the current page index; if the filtered list has fewer pages, the
-			// index can end up past the last page.
+			// A new filter starts again at the first page.
+			this.Lawdg.CurrentPageIndex = 0;
 			this.dgDateBind();
 		}
 
@@ -152,6 +152,8 @@ namespace ralralix.Webs.LawConsultation
 
 				this.WriteOptLog("删除法律法规" + law.Law_Title + "信息");
 
+				if (Lawdg.Items.Count == 1 && Lawdg.CurrentPageIndex > 0)
+					Lawdg.CurrentPageIndex--;
 				this.dgDateBind();
 			}
 			else

@@ -79,8 +79,8 @@ namespace ralralix.Webs.MeetingInfo
 			if (txtGoPage.Text.Trim() != "") 
 			{
 				// Typed pages are one-based: an entry of 1 goes to index 0, and out-of-range
-				// entries leave the page as it is.
-				int goPage = int.Parse(txtGoPage.Text.Trim()) - 1;
+				// entries or no number leave the page as it is.
+				int goPage = int.TryParse(txtGoPage.Text.Trim(), out goPage) ? goPage - 1 : -1;
 				if (goPage >= 0 && goPage < meetingsInfodg.PageCount) 
 					meetingsInfodg.CurrentPageIndex = goPage;
 			}

@@ -379,6 +379,7 @@ namespace ralralix.Webs.MeetingInfo
 			if (tempCount > 1 || tempCount == 0)
 			{
 				JScript.Alert("请选择一项进行操作！", -1);
+				Response.End();
 			}
 		}
 
@@ -596,34 +597,39 @@ namespace ralralix.Webs.MeetingInfo
 			}
 			catch
 			{ 
-				hourTime = 1;
-				muTime = 1;
+				signTime = 1;
 				JScript.Alert("具体时间必须为数字！", -1);
 			}
 
 			if (hourTime > 24 || hourTime < 0)
 			{ 
-				hourTime = 1;
+				signTime = 1;
 				JScript.Alert("小时必须在0-24之间的数字！", -1);
 			}
 
 			if (muTime > 60 || muTime < 0)
 			{ 
-				hourTime = 1;
+				signTime = 1;
 				JScript.Alert("分钟必须在0-60之间的数字！", -1);
 			}
 
 			string tempTime = putoffDate.Value + " " + hour.Text.Trim() + ":" + muinit.Text.Trim() + ": 00";
-			DateTime fullTime = Convert.ToDateTime(tempTime);
+			DateTime fullTime;
 
 			int signDate = 0;
-			if (fullTime < DateTime.Now)
+			if (!DateTime.TryParse(tempTime, out fullTime))
+			{
+				signDate = 1;
+				if (signTime != 1)
+					JScript.Alert("时间格式不正确！", -1);
+			}
+			else if (fullTime < DateTime.Now)
 			{
 				signDate = 1;
 				JScript.Alert("开会时间不能小于当前时间！", -1);
 			}
 
-			if (signFinish != 1 && hourTime != 1 && muTime != 1 && signDate != 1)
+			if (signFinish != 1 && signTime != 1 && signDate != 1)
 			{
 				MeetingBaseInfo meetingInfoBLL = new MeetingBaseInfo(meeID);
 				meetingInfoBLL.Mee_StartDate = fullTime;

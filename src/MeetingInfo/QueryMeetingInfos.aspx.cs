@@ -417,6 +417,7 @@ namespace ralralix.Webs.MeetingInfo
 		//查询按钮点击事件
 		private void Create_Click(object sender, System.EventArgs e)
 		{
+			this.meetingsInfodg.CurrentPageIndex = 0;
 			meetingsInfodgDataBind();
 		}
 

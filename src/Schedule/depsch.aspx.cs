@@ -41,10 +41,13 @@ namespace ralralix.Webs.Schedule
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
 
 		/// <summary>
-		/// This field is static, so the browsed week is shared by every user and request in the
-		/// application, not kept per session.
+		/// The browsed date, kept in this page's view state, so each user browses his own week.
 		/// </summary>
-		static DateTime date=DateTime.Now;
+		DateTime date
+		{
+			get { return ViewState["date"]==null?DateTime.Now:(DateTime)ViewState["date"]; }
+			set { ViewState["date"]=value; }
+		}
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
@@ -85,10 +88,9 @@ namespace ralralix.Webs.Schedule
 		}
 		
 		/// <summary>
-		/// This table is also static and is rebuilt in place on each bind. Concurrent requests
-		/// therefore share one table.
+		/// The table of this request, rebuilt on each bind.
 		/// </summary>
-		static DataTable DepSchTB=new DataTable();
+		DataTable DepSchTB=new DataTable();
 
 		#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)
@@ -227,9 +229,9 @@ namespace ralralix.Webs.Schedule
 			DepSchTB.Rows.Add(drtemp);
 			DepSchTB.Rows[i]["name"]=dep.Rows[i][0].ToString();
 			DataTable d0=new DataTable();
-			// Column 1 of the employee row is parsed as Int16 as the employee id.
+			// Column 1 of the employee row is parsed as the employee id.
 			// ToShortDateString followed by Parse drops the time part of the day.
-			d0=da.cpdepschread(DateTime.Parse(sdate(0).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d0=da.cpdepschread(DateTime.Parse(sdate(0).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			int j=0;
 
 
@@ -244,10 +246,10 @@ namespace ralralix.Webs.Schedule
 				{t0=d0.Rows[j][0].ToString();}
 				// Each item becomes a link by id, with its title shortened to four characters plus
 				// "..". The items for one day are joined with <br>.
-				DepSchTB.Rows[i]["w0"]=DepSchTB.Rows[i]["w0"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d0.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t0)+"</A><br>";
+				DepSchTB.Rows[i]["w0"]=DepSchTB.Rows[i]["w0"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d0.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t0)+"</A><br>";
 			}
 			DataTable d1=new DataTable();
-			d1=da.cpdepschread(DateTime.Parse(sdate(1).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d1=da.cpdepschread(DateTime.Parse(sdate(1).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d1.Rows.Count;j++)
 			{
 				if (d1.Rows[j][0].ToString().Length>4)
@@ -257,10 +259,10 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t1=d1.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w1"]=DepSchTB.Rows[i]["w1"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d1.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t1)+"</A><br>";
+				DepSchTB.Rows[i]["w1"]=DepSchTB.Rows[i]["w1"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d1.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t1)+"</A><br>";
 			}
 			DataTable d2=new DataTable();
-			d2=da.cpdepschread(DateTime.Parse(sdate(2).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d2=da.cpdepschread(DateTime.Parse(sdate(2).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d2.Rows.Count;j++)
 			{
 				if (d2.Rows[j][0].ToString().Length>4)
@@ -270,10 +272,10 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t2=d2.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w2"]=DepSchTB.Rows[i]["w2"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d2.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t2)+"</A><br>";
+				DepSchTB.Rows[i]["w2"]=DepSchTB.Rows[i]["w2"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d2.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t2)+"</A><br>";
 			}
 			DataTable d3=new DataTable();
-			d3=da.cpdepschread(DateTime.Parse(sdate(3).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d3=da.cpdepschread(DateTime.Parse(sdate(3).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d3.Rows.Count;j++)
 			{
 				if (d3.Rows[j][0].ToString().Length>4)
@@ -283,10 +285,10 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t3=d3.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w3"]=DepSchTB.Rows[i]["w3"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d3.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t3)+"</A><br>";
+				DepSchTB.Rows[i]["w3"]=DepSchTB.Rows[i]["w3"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d3.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t3)+"</A><br>";
 			}
 			DataTable d4=new DataTable();
-			d4=da.cpdepschread(DateTime.Parse(sdate(4).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d4=da.cpdepschread(DateTime.Parse(sdate(4).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d4.Rows.Count;j++)
 			{
 				if (d4.Rows[j][0].ToString().Length>4)
@@ -296,10 +298,10 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t4=d4.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w4"]=DepSchTB.Rows[i]["w4"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d4.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t4)+"</A><br>";
+				DepSchTB.Rows[i]["w4"]=DepSchTB.Rows[i]["w4"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d4.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t4)+"</A><br>";
 			}
 			DataTable d5=new DataTable();
-			d5=da.cpdepschread(DateTime.Parse(sdate(5).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d5=da.cpdepschread(DateTime.Parse(sdate(5).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d5.Rows.Count;j++)
 			{
 				if (d5.Rows[j][0].ToString().Length>4)
@@ -309,10 +311,10 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t5=d5.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w5"]=DepSchTB.Rows[i]["w5"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d5.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t5)+"</A><br>";
+				DepSchTB.Rows[i]["w5"]=DepSchTB.Rows[i]["w5"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d5.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t5)+"</A><br>";
 			}
 			DataTable d6=new DataTable();
-			d6=da.cpdepschread(DateTime.Parse(sdate(6).ToShortDateString()),Int16.Parse(dep.Rows[i][1].ToString()));
+			d6=da.cpdepschread(DateTime.Parse(sdate(6).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d6.Rows.Count;j++)
 			{
 				if (d6.Rows[j][0].ToString().Length>4)
@@ -322,7 +324,7 @@ namespace ralralix.Webs.Schedule
 				}
 				else
 				{t6=d6.Rows[j][0].ToString();}
-				DepSchTB.Rows[i]["w6"]=DepSchTB.Rows[i]["w6"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int16.Parse(d6.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t6)+"</A><br>";
+				DepSchTB.Rows[i]["w6"]=DepSchTB.Rows[i]["w6"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d6.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t6)+"</A><br>";
 			}
 
 		}
@@ -335,15 +337,13 @@ namespace ralralix.Webs.Schedule
 
 	private void dgdData_PageIndexChanged(object sender, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 	{
-		// Rebinds from the static table without querying again, so paging shows whatever the last
-		// bind on any request produced.
+		// The table is built again for the new page.
 		dgdData.CurrentPageIndex=e.NewPageIndex;
-		dgdData.DataSource=DepSchTB;
-		dgdData.DataBind();
+		dgdDatabind();
 	}
 
 	/// <summary>
-	/// Returns the number of employee rows from the last bind of the shared table.
+	/// Returns the number of employee rows from the last bind of this request's table.
 	/// </summary>
 	public int count()
 	{

@@ -30,11 +30,11 @@ namespace ralralix.DA.Schedule
 		}
 
 		/// <summary>人员一天的日程：[0] 主题，[1] 编号</summary>
-		public DataTable cpdepschread(DateTime day, short empID)
+		public DataTable cpdepschread(DateTime day, int empID)
 		{
 			return SqlHelper.ExecuteDataSet(
 				"select subject, schid from schedule where empid=@empid and fdate>=@day and fdate<@day+interval '1 day' order by fdate",
-				new SqlParameter("@empid", (int)empID), new SqlParameter("@day", day)).Tables[0];
+				new SqlParameter("@empid", empID), new SqlParameter("@day", day)).Tables[0];
 		}
 
 		/// <summary>一个日程：subject、content、fdate</summary>
