@@ -64,5 +64,6 @@ public class PubTests
         Assert.Contains("<span id=\"lblClick\">0</span>", b.Html);
         b.Get($"Pub/PubDetail.aspx?pubID={id}");
         Assert.Contains("<span id=\"lblClick\">1</span>", b.Html);
+        Assert.Contains("lblClick", b.Get("Pub/PubDetail.aspx?pubID=-1"));
     }
 }

@@ -84,8 +84,12 @@ public class SysSecurityTests
         var emp = Unique("张");
         Browser.Scalar("insert into mrbaseinf (loginid, empname, depid, officetel) values ($1, $1, $2, '8888')", emp, did);
         var b = PortalTests.Login();
+        var big = Browser.Scalar("insert into branch (branchname) values ($1) returning branchid", Unique("大分所"));
+        Browser.Scalar("insert into mrdep (branchid, depname) select $1, '科室' from generate_series(1, 11)", big);
         b.Get("Helper/Addresslist.aspx");
         Assert.Contains("总部", b.Html);
+        b.Post(new() { ["Branchs"] = big.ToString() }, eventTarget: "Branchs");
+        b.Post(eventTarget: Regex.Match(b.Html, "__doPostBack\\(&#39;(Departmentsdg[^&]+)&#39;,&#39;&#39;\\)\">&gt;<").Groups[1].Value);
         b.Post(new() { ["Branchs"] = bid.ToString() }, eventTarget: "Branchs");
         Assert.Contains("<td>通讯部</td>", b.Html);
         b.Post(new() { ["Departments"] = did.ToString() }, eventTarget: "Departments");

@@ -68,6 +68,8 @@ namespace ralralix.Webs.Helper
 			//显示部门信息，并且显示部门指定的工作人员信息
 			if(Branchs.Items.Count!=0)
 			{
+				Departmentsdg.CurrentPageIndex=0;
+				BaseInfsdg.CurrentPageIndex=0;
 				DepartmentsdgDataBind();
 				DepartmentsDataBind();
 				if(Departments.Items.Count!=0)
@@ -82,6 +84,7 @@ namespace ralralix.Webs.Helper
 			//显示部门指定的工作人员信息 
 			if(Departments.Items.Count!=0)
 			{
+				BaseInfsdg.CurrentPageIndex=0;
 				BaseInfsdgDataBind();
 			}
 		}

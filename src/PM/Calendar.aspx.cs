@@ -33,7 +33,7 @@ namespace ralralix.Webs.PM
 				this.Cal.FirstDayOfWeek = FirstDayOfWeek.Monday; //一星期第一天为？
 				try
 				{
-					this.Cal.VisibleDate = this.Cal.SelectedDate = Convert.ToDateTime(date);
+					this.Cal.VisibleDate = this.Cal.SelectedDate = DateTime.Parse(date);
 				}
 				catch
 				{

@@ -43,18 +43,26 @@ namespace ralralix.Webs.Pub
 				pubid.Value=pubID;
 				DataSet ds=new DataSet();
 				conn.Open();
-				SqlDataAdapter da=new SqlDataAdapter();
-				da.SelectCommand=cmd;
-				da.Fill(ds,"pubinfo");
-				DataRow dr=ds.Tables["pubinfo"].Rows[0];
-				this.lblTitle.Text=dr["pubTitle"].ToString();
-				this.lblContent.Text=dr["pubContent"].ToString();
-                this.lblDate.Text=dr["pubDate"].ToString();
-				this.lblClick.Text=dr["pubClick"].ToString();
+				try
+				{
+					SqlDataAdapter da=new SqlDataAdapter();
+					da.SelectCommand=cmd;
+					da.Fill(ds,"pubinfo");
+					if(ds.Tables["pubinfo"].Rows.Count==0)
+						return;
+					DataRow dr=ds.Tables["pubinfo"].Rows[0];
+					this.lblTitle.Text=dr["pubTitle"].ToString();
+					this.lblContent.Text=dr["pubContent"].ToString();
+					this.lblDate.Text=dr["pubDate"].ToString();
+					this.lblClick.Text=dr["pubClick"].ToString();
 				
-				cmd.CommandText="Sp_PubUpdateClick";
-				cmd.ExecuteNonQuery();
-				conn.Close();
+					cmd.CommandText="Sp_PubUpdateClick";
+					cmd.ExecuteNonQuery();
+				}
+				finally
+				{
+					conn.Close();
+				}
             }
 		}
 		string strconn=ConfigurationSettings.AppSettings["ConnectionString"];

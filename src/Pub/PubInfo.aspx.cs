@@ -65,13 +65,19 @@ namespace ralralix.Webs.Pub
 					pubid.Value=pubID;
 					DataSet ds=new DataSet();
 					conn.Open();
-					SqlDataAdapter da=new SqlDataAdapter();
-					da.SelectCommand=cmd;
-					da.Fill(ds,"pubinfo");
-					DataRow dr=ds.Tables["pubinfo"].Rows[0];
-					this.txtTitle.Text=dr["pubTitle"].ToString();
-					this.RtfBox1.Text=dr["pubContent"].ToString();
-					conn.Close();
+					try
+					{
+						SqlDataAdapter da=new SqlDataAdapter();
+						da.SelectCommand=cmd;
+						da.Fill(ds,"pubinfo");
+						DataRow dr=ds.Tables["pubinfo"].Rows[0];
+						this.txtTitle.Text=dr["pubTitle"].ToString();
+						this.RtfBox1.Text=dr["pubContent"].ToString();
+					}
+					finally
+					{
+						conn.Close();
+					}
 					this.lblCatg.Text="";
 					btnOK.Visible=false;
                 }

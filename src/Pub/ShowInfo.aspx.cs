@@ -121,14 +121,14 @@ namespace ralralix.Webs.Pub
 		private void dgContent_ItemDataBound(object sender, System.Web.UI.WebControls.DataGridItemEventArgs e)
 		{
 			ListItemType itemType=e.Item.ItemType;
-			// Only alternating and selected rows get hover handlers. On mouse-out they return to
-			// their own background colours.
-			if(itemType==ListItemType.AlternatingItem)
+			// Plain and alternating rows get hover handlers. On mouse-out they return to their
+			// own background colours.
+			if(itemType==ListItemType.Item)
 			{
 				e.Item.Attributes["onmouseout"]="javascript:this.style.backgroundColor='#dedfde';";
 				e.Item.Attributes["onmouseover"]="javascript:this.style.backgroundColor='#fff7ce';cursor='hand';";
 			}
-			else if(itemType==ListItemType.SelectedItem)
+			else if(itemType==ListItemType.AlternatingItem)
 			{
 				e.Item.Attributes["onmouseout"]="javascript:this.style.backgroundColor='#ffffff';";
 				e.Item.Attributes["onmouseover"]="javascript:this.style.backgroundColor='#fff7ce';cursor='hand';";
@@ -157,6 +157,7 @@ namespace ralralix.Webs.Pub
 		private void ImgBdel_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			int pubID;
+			int deleted=0;
 			foreach(DataGridItem dgItem in dgContent.Items)
 			{
 				TableCell tabCell=dgItem.Cells[1];
@@ -166,8 +167,12 @@ namespace ralralix.Webs.Pub
 					// The first cell must hold the numeric item id as text.
 					pubID=Convert.ToInt32(dgItem.Cells[0].Text.Trim());
 					PubDgDelete(pubID);
+					deleted++;
 				}
 			}
+			// A later page whose rows are all deleted is gone: show the one before it.
+			if(deleted==dgContent.Items.Count && dgContent.CurrentPageIndex>0)
+				dgContent.CurrentPageIndex--;
 			// The alert is shown even when no box was ticked, since nothing is counted.
 			JScript.Alert("删除成功！");
 			// Rebinds so deleted rows drop out of the grid.

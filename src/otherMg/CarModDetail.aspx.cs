@@ -45,10 +45,13 @@ namespace ralralix.Webs.otherMg
 				SqlDataAdapter da=new SqlDataAdapter();
 				da.SelectCommand=cmd;
 				da.Fill(ds,"othrinfo");
-				DataRow dr=ds.Tables["othrinfo"].Rows[0];
-				this.lblTitle.Text=dr["othrTitle"].ToString();
-				this.lblContent.Text=dr["othrContent"].ToString();
-				this.lblDate.Text=dr["othrDate"].ToString();
+				if(ds.Tables["othrinfo"].Rows.Count>0)
+				{
+					DataRow dr=ds.Tables["othrinfo"].Rows[0];
+					this.lblTitle.Text=dr["othrTitle"].ToString();
+					this.lblContent.Text=dr["othrContent"].ToString();
+					this.lblDate.Text=dr["othrDate"].ToString();
+				}
 				conn.Close();
 			}
 		}

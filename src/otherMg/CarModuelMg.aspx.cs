@@ -149,14 +149,19 @@ namespace ralralix.Webs.otherMg
 		{
 			//删除
 			int pubID;
+			int deleted=0;
 			foreach(DataGridItem item in dgContent.Items)
 			{
 				if(((CheckBox)item.Cells[1].Controls[1]).Checked)
 				{
 					pubID=Convert.ToInt32(item.Cells[0].Text.Trim());
 					PubDgDelete(pubID);
+					deleted++;
 				}
 			}
+			// A later page whose rows are all deleted is gone: show the one before it.
+			if(deleted==dgContent.Items.Count && dgContent.CurrentPageIndex>0)
+				dgContent.CurrentPageIndex--;
 			JScript.Alert("删除成功！");
 			PubDgBind();
 		}
