@@ -155,6 +155,7 @@ public class ArchivesTests
         b.Post(new() { ["Content"] = word }, "Create");
         var id = Browser.Scalar("select mai_id from datamaintenance where mai_content=$1 and mai_category=$2", word, stored);
         Assert.NotNull(id);
+        b.Post(eventTarget: "btnLast");
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "编辑"));
         var box = Regex.Match(b.Html, $"<input type=\"text\" value=\"{word}\" name=\"([^\"]+\\$[^\"]+)\"").Groups[1].Value;
         b.Post(new() { [box] = word + "改" }, eventTarget: b.Target($"<td>{id}</td>", "更新"));

@@ -14,12 +14,12 @@ public class OuterNetTests
         var b = PortalTests.Login();
         b.Get("OuterNet/OuterInfo.aspx");
         b.Post(new() { ["bigCategory"] = "首页" }, eventTarget: "bigCategory");
-        b.Post(new() { ["subCategory"] = "信息知识", ["Title"] = title, ["Content"] = "<p>会议内容</p>" }, "Create");
-        var id = Browser.Scalar("select out_id from outernetinfo where out_title=$1 and out_category='信息知识' and out_origin='示例单位'", title);
+        b.Post(new() { ["subCategory"] = "信息化推进", ["Title"] = title, ["Content"] = "<p>会议内容</p>" }, "Create");
+        var id = Browser.Scalar("select out_id from outernetinfo where out_title=$1 and out_category='信息化推进' and out_origin='示例单位'", title);
         Assert.NotNull(id);
 
         b.Get("OuterNet/QueryInfo.aspx");
-        b.Post(new() { ["subCategory"] = "信息知识" }, eventTarget: "subCategory");
+        b.Post(new() { ["subCategory"] = "信息化推进" }, eventTarget: "subCategory");
         Assert.Contains($"OuterInfo.aspx?outID={id}", b.Html);
         Assert.Contains($"DetailInfo.aspx?id={id}", b.Html);
 
@@ -30,7 +30,7 @@ public class OuterNetTests
         Assert.Contains(title + "（更正）", b.Html);
 
         b.Get("OuterNet/QueryInfo.aspx");
-        b.Post(new() { ["subCategory"] = "信息知识" }, eventTarget: "subCategory");
+        b.Post(new() { ["subCategory"] = "信息化推进" }, eventTarget: "subCategory");
         b.Post(eventTarget: b.Target($"<td>{id}</td>", "删除"));
         Assert.Null(Browser.Scalar("select out_id from outernetinfo where out_id=$1", id));
     }
