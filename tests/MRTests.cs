@@ -33,7 +33,8 @@ public class MRTests
         Browser.Scalar("delete from mrdep where depid<-1000");
         var extra = Browser.ToOneOnTheLastPage(Browser.Scalar("select count(*) from mrdep"));
         if (extra < 11) extra += 10;
-        Browser.Scalar("insert into mrdep (depid, branchid, depname) select -1000 - i, 1, '分页部门' from generate_series(1, $1) i", extra);
+        var own = Browser.Scalar("insert into branch (branchname) values ($1) returning branchid", Unique("分页机构"));
+        Browser.Scalar("insert into mrdep (depid, branchid, depname) select -1000 - i, $2, '分页部门' from generate_series(1, $1) i", extra, own);
         b.Get("MR/DepInf.aspx");
         string next;
         while ((next = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\"[^>]*>&gt;<").Groups[1].Value) != "")
