@@ -94,7 +94,7 @@ namespace ralralix.Webs
 				string username2 = username.Text.Trim();
 				string isLogins = "否";
 				string strerrs = logininfor[1];
-				string [] getsLoginUser ={username2,System.DateTime.Now.ToString(),isLogins,"",Request.UserHostAddress.ToString(),strerrs};
+				string [] getsLoginUser ={username2,System.DateTime.Now.ToString(),isLogins,"",Request.UserHostAddress,strerrs};
 				DbManagerLogininfo loginusers = new DbManagerLogininfo();
 				loginusers.insertLoginUser(getsLoginUser);
 
@@ -113,7 +113,7 @@ namespace ralralix.Webs
 				string isLogins1 = "是";
 				string logErrors = "";
 				logErrors= logininfor[1];
-				string [] getsLoginUser ={username3,System.DateTime.Now.ToString(),isLogins1,"",Request.UserHostAddress.ToString(),logErrors};
+				string [] getsLoginUser ={username3,System.DateTime.Now.ToString(),isLogins1,"",Request.UserHostAddress,logErrors};
 				DbManagerLogininfo loginusers = new DbManagerLogininfo();
 				loginusers.insertLoginUser(getsLoginUser);
 
@@ -122,7 +122,7 @@ namespace ralralix.Webs
 				string jscript = "ralralix = window.open('" + Request.ApplicationPath + "/Default.aspx','','toolbar=no,menubar=no,titlebar=yes,directories=no,resizable=yes,status=no,fullscreen=no,top=0;left=0,width=900,height=700');";
 
 				Response.Write("<script language=javascript>");
-				Response.Write(""+jscript+"");   
+				Response.Write(jscript);   
 				Response.Write("ralralix.moveTo(0,0);");
 				Response.Write("ralralix.resizeTo(screen.availWidth,screen.availHeight);");
 				Response.Write("window.opener=null;");

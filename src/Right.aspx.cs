@@ -44,9 +44,7 @@ namespace ralralix.Webs
 				MsgObj msg=new MsgObj();
 				// Only element 1 of the returned array is shown, as the count of new messages.
 				int[] result=msg.MsgNotice(Convert.ToInt16(Empid));
-				// The count is joined into the string before string.Format sees it, so the result
-				// has to hold no braces.
-				this.lblNew.Text =string.Format("<A href=Msg/MessageList.aspx?MsgBox=recnote target=main><font color=#ffffff>您有"+result[1].ToString() +"封新信息需查阅</font></A>");
+				this.lblNew.Text ="<A href=Msg/MessageList.aspx?MsgBox=recnote target=main><font color=#ffffff>您有"+result[1].ToString() +"封新信息需查阅</font></A>";
 				
 				this.loadDate.Text=System.DateTime.Now.ToShortDateString();
 				
@@ -57,8 +55,8 @@ namespace ralralix.Webs
 				this.brachName.Text=dr["BranchName"].ToString();
 				this.roleName.Text=dr["RoleName"].ToString();
 				this.userName.Text=dr["EmpName"].ToString();
-				this.archive.Text=string.Format("<A href=ArchivesMg/CheckArchives.aspx target=main><font color=#ffffff>您有"+dr["ArchiveCount"].ToString()+"件公文需要处理</font></A>");
-				this.meeting.Text=string.Format("<A href=MeetingInfo/CheckMeeting.aspx target=main><font color=#ffffff>您有"+dr["MeetingCount"].ToString()+"条会议需查阅</font></A>");
+				this.archive.Text="<A href=ArchivesMg/CheckArchives.aspx target=main><font color=#ffffff>您有"+dr["ArchiveCount"].ToString()+"件公文需要处理</font></A>";
+				this.meeting.Text="<A href=MeetingInfo/CheckMeeting.aspx target=main><font color=#ffffff>您有"+dr["MeetingCount"].ToString()+"条会议需查阅</font></A>";
 				
 			}
 

@@ -29,7 +29,7 @@ namespace ralralix.Webs
 		{
 			get
 			{
-				return System.DateTime.Today.ToShortDateString().ToString();
+				return System.DateTime.Today.ToShortDateString();
 			}
 		}
 		#region Web 窗体设计器生成的代码

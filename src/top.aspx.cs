@@ -46,8 +46,7 @@ namespace ralralix.Webs
 			string bigFunName = Request.QueryString["id"];
 
 			DataTable tabs=new CatalogsDB().GetTab(bigFunName);
-			int cv=tabs.Rows.Count;
-			dltTab.Width = (Unit)(cv*50);
+			dltTab.Width = tabs.Rows.Count*50;
             dltTab.DataSource=tabs;
 			dltTab.DataBind();
 		}

@@ -1,1 +1,1 @@
-<%@ Control Language="c#" AutoEventWireup="true" Codebehind="information.aspx.cs" Inherits="ralralix.Webs.usercontrol.information" %>
+<%@ Control Language="c#" AutoEventWireup="true" Codebehind="information.ascx.cs" Inherits="ralralix.Webs.usercontrol.information" %>
