@@ -132,10 +132,10 @@ namespace ralralix.Webs.FM
 		//======不带前提条件的搜索=====
 		public DataView SearchWithOutCondition()
 		{
-			string fname=txtFileFolder.Text.ToString();
-			string key=txtKeyword.Text.ToString();
-			string content=txtContent.Text.ToString();
-			string empname=txtOwner.Text.ToString();
+			string fname=txtFileFolder.Text;
+			string key=txtKeyword.Text;
+			string content=txtContent.Text;
+			string empname=txtOwner.Text;
 			if(txtFileFolder.Text==string.Empty)
 			{
 				// Every empty criterion is replaced with "%", so SearchForDoc always receives four

@@ -46,10 +46,10 @@ namespace ralralix.Webs.FM
 		// 绘制主节点
 		private void CreateDocTree(TreeNode node)
 		{
-			DocTree TimerData = new DocTree();
+			DocTree docTree = new DocTree();
 
 			DataView dv ;
-			dv = TimerData.GetTreeNodeFolder(0); //取最高节点
+			dv = docTree.GetTreeNodeFolder(0); //取最高节点
 
 			int num= dv.Count;
 			for(int i=0;i<num;i++)
@@ -74,10 +74,10 @@ namespace ralralix.Webs.FM
 		// 加载文件夹
 		private void LoadSubFolder(TreeNode node,int hifolderid)
 		{
-			DocTree TimerData = new DocTree();
+			DocTree docTree = new DocTree();
 
 			DataView dv;
-			dv = TimerData.GetTreeNodeFolder(hifolderid);
+			dv = docTree.GetTreeNodeFolder(hifolderid);
 			int num = dv.Count;
 
 			if (num!=0)

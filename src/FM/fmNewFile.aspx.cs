@@ -97,21 +97,20 @@ namespace ralralix.Webs.FM
 					if(docid==0&&id==0)
 					{
 						lblFileLoc.Text="C:\\";
-						lblCDate.Text=Convert.ToString(DateTime.Now.Year+"-"+DateTime.Now.Month+"-"+DateTime.Now.Day);						
+						lblCDate.Text=DateTime.Now.Year+"-"+DateTime.Now.Month+"-"+DateTime.Now.Day;						
 						lblEName.Text=EmpName;
 					}
 					else if(docid==0&&id!=0)
 					{
 						lblFileLoc.Text="---"+GetPath(id);
-						lblCDate.Text=Convert.ToString(DateTime.Now.Year+"-"+DateTime.Now.Month+"-"+DateTime.Now.Day);
+						lblCDate.Text=DateTime.Now.Year+"-"+DateTime.Now.Month+"-"+DateTime.Now.Day;
 						lblEName.Text=EmpName;
 					}	
 				}
 				else if(type==-1||type==-3)
 				{
 					DataView dv=GetDoc(docid);
-					string d=Convert.ToString(dv[0].Row[7].ToString());
-					lblCDate.Text=d;
+					lblCDate.Text=dv[0].Row[7].ToString();
 					txtFileName.Text=dv[0].Row[2].ToString();
 					txtKeyWord.Text=dv[0].Row[4].ToString();
 					txtNote.Text=dv[0].Row[5].ToString();
@@ -143,7 +142,7 @@ namespace ralralix.Webs.FM
 						txtNote.Text=dt.Rows[0][3].ToString();
 						lblCDate.Text=dt.Rows[0][4].ToString();
 						lblEName.Text=EmpName;
-						int index=Convert.ToInt32((dt.Rows[0][5]).ToString(),10);
+						int index=Convert.ToInt32(dt.Rows[0][5].ToString(),10);
 						Setrdo(index);
 						BindToDataGrid(0);				
 					}
@@ -234,7 +233,6 @@ namespace ralralix.Webs.FM
 			}
 			else
 			{
-				int counts=mydataview.Count;	
 				dgdFileInf.Visible=true;
 				
 				dgdFileInf.DataSource=mydataview;
@@ -489,7 +487,7 @@ namespace ralralix.Webs.FM
 
 			for(int i=0;i<length;i++)
 			{
-				int key=Convert.ToInt32(dgdRight.Items[i].Cells[0].Text.ToString(),10);
+				int key=Convert.ToInt32(dgdRight.Items[i].Cells[0].Text,10);
 
 				int EmpId=ralralix.DA.FileRight.GetEmpId(dgdRight.Items[i].Cells[1].Text.Trim());
 				if(EmpId>0)
@@ -583,8 +581,8 @@ namespace ralralix.Webs.FM
 				return;
 			}
 			int DRighttobeID=Convert.ToInt32(e.Item.Cells[0].Text);
-			ralralix.DA.FileA QumDelDocRight=new ralralix.DA.FileA();
-			QumDelDocRight.DeleteRight(DRighttobeID,1);
+			ralralix.DA.FileA MyFileA=new ralralix.DA.FileA();
+			MyFileA.DeleteRight(DRighttobeID,1);
 			this.WriteOptLog("删除文件权限信息："+DRighttobeID.ToString());
 			filldgdRight(docid,fm_empid);
 		}
@@ -630,12 +628,8 @@ namespace ralralix.Webs.FM
 		{ 
 		    if((e.Item.ItemType==ListItemType.Item) || (e.Item.ItemType==ListItemType.AlternatingItem) || (e.Item.ItemType==ListItemType.EditItem))
 			{ 
-				TableCell cell =new TableCell();; 
-			    cell=e.Item.Cells[5];
-
-			    LinkButton btn =new LinkButton(); 
-			    int ci=cell.Controls.Count;
-				btn=(LinkButton)cell.Controls[0];//由.net生成的代码中系统按列在前，操作按列在后生成（列的顺序反映在链接按钮的循环索引0-…）
+				TableCell cell=e.Item.Cells[5];
+				LinkButton btn=(LinkButton)cell.Controls[0];//由.net生成的代码中系统按列在前，操作按列在后生成（列的顺序反映在链接按钮的循环索引0-…）
 				btn.Attributes.Add("onclick","return confirm('您真的要删除这个附件吗？');" );
 			}
 		}
@@ -644,12 +638,8 @@ namespace ralralix.Webs.FM
 		{   
 			if((e.Item.ItemType==ListItemType.Item) || (e.Item.ItemType==ListItemType.AlternatingItem) || (e.Item.ItemType==ListItemType.EditItem))
 			{ 
-				TableCell cell =new TableCell();; 
-				cell=e.Item.Cells[5];
-
-				LinkButton btn =new LinkButton(); 
-				int ci=cell.Controls.Count;
-				btn=(LinkButton)cell.Controls[0];//由.net生成的代码中系统按列在前，操作按列在后生成（列的顺序反映在链接按钮的循环索引0-…）
+				TableCell cell=e.Item.Cells[5];
+				LinkButton btn=(LinkButton)cell.Controls[0];//由.net生成的代码中系统按列在前，操作按列在后生成（列的顺序反映在链接按钮的循环索引0-…）
 				btn.Attributes.Add("onclick","return confirm('您真的要删除这条权限吗？');" );
 			}
 		}

@@ -194,8 +194,8 @@ namespace ralralix.Webs.FM
                         else if (id == 0)
                         {
                             int fid = 0;
-                            string folderName = txtFolderName.Text.ToString();
-                            string note = txtNote.Text.ToString();
+                            string folderName = txtFolderName.Text;
+                            string note = txtNote.Text;
                             bool isExit = true;
                             FileA f = new FileA();
                             f.ChangFolderInfo(fid, 0, folderName, note, System.DateTime.Now, isExit, fm_empid, 13);
@@ -230,16 +230,16 @@ namespace ralralix.Webs.FM
         #region 执行子程序
         private void Insertinfo(int fid)//type为内部文件夹的新建
         {
-            string folderName = txtFolderName.Text.ToString();
-            string note = txtNote.Text.ToString();
+            string folderName = txtFolderName.Text;
+            string note = txtNote.Text;
             bool isExit = true;
             FileA f = new FileA();
             f.ChangFolderInfo(0, fid, folderName, note, System.DateTime.Now, isExit, fm_empid, 13);
         }
         private void Saveinfo(int id, int fid, int empid)
         {
-            string folderName = txtFolderName.Text.ToString();
-            string note = txtNote.Text.ToString();
+            string folderName = txtFolderName.Text;
+            string note = txtNote.Text;
             bool isExit = true;
             FileA f = new FileA();
             f.ChangFolderInfo(id, fid, folderName, note, System.DateTime.Now, isExit, empid, 13);
@@ -296,11 +296,8 @@ namespace ralralix.Webs.FM
                 || (e.Item.ItemType == ListItemType.AlternatingItem)
                 || (e.Item.ItemType == ListItemType.EditItem))
             {
-                TableCell tc = new TableCell();
-                tc = e.Item.Cells[5];
-                LinkButton lnkBut = new LinkButton();
-                int ControlNum = tc.Controls.Count;
-                lnkBut = (LinkButton)tc.Controls[0];
+                TableCell tc = e.Item.Cells[5];
+                LinkButton lnkBut = (LinkButton)tc.Controls[0];
                 lnkBut.Attributes.Add("onclick", "return confirm('您真的要删除这个权限吗？');");
 
             }
@@ -316,7 +313,7 @@ namespace ralralix.Webs.FM
             FileRight fr = new FileRight();
             for (int i = 0; i < count; i++)
             {
-                int key = Convert.ToInt32(dgdRight.Items[i].Cells[0].Text.ToString(), 10);
+                int key = Convert.ToInt32(dgdRight.Items[i].Cells[0].Text, 10);
                 int EmpId = FileRight.GetEmpId(dgdRight.Items[i].Cells[1].Text.Trim());
                 if (EmpId > 0)//当权限的列表是人员时
                 {
