@@ -103,16 +103,16 @@ namespace ralralix.Webs.ArchivesMg
         //Update Draft Archives to Formal
         public void UpdateDraft(int arcID)
         {            
-            IThn.WebModules.Archives.Business.Archives msgs = new IThn.WebModules.Archives.Business.Archives(arcID);
-            msgs.UpdateDraftArchives();
-            WriteOptLog(EmpName +"将草稿公文"+msgs.Arc_Title+"正式发布");
+            IThn.WebModules.Archives.Business.Archives arc = new IThn.WebModules.Archives.Business.Archives(arcID);
+            arc.UpdateDraftArchives();
+            WriteOptLog(EmpName +"将草稿公文"+arc.Arc_Title+"正式发布");
         }
 
         //Update  Update_Status
         public void UpdateCheck(int arcID)
         {
-            IThn.WebModules.Archives.Business.SendArchivsMs msgs2 = new IThn.WebModules.Archives.Business.SendArchivsMs();
-            msgs2.UpdateCheckSendArchive(arcID);
+            IThn.WebModules.Archives.Business.SendArchivsMs msgs = new IThn.WebModules.Archives.Business.SendArchivsMs();
+            msgs.UpdateCheckSendArchive(arcID);
         }
 
 

@@ -62,16 +62,13 @@ namespace ralralix.Webs.ArchivesMg
 
 			if(!this.Page.IsPostBack){
 				AddressList address=new AddressList();
-				DataSet dsBranNH=new DataSet();
-				dsBranNH=address.SelectBranchs();
-				for(int i=0;i<dsBranNH.Tables[0].Rows.Count;i++){
-					nowprovince.Items.Add(new ListItem(dsBranNH.Tables[0].Rows[i][1].ToString(),dsBranNH.Tables[0].Rows[i][0].ToString()));
+				DataSet dsBranch=address.SelectBranchs();
+				for(int i=0;i<dsBranch.Tables[0].Rows.Count;i++){
+					nowprovince.Items.Add(new ListItem(dsBranch.Tables[0].Rows[i][1].ToString(),dsBranch.Tables[0].Rows[i][0].ToString()));
 				}
 				ralralix.Common.JScript.WriteJsTop();
-				DataSet dsDep=new DataSet();
-				DataSet dsEmp=new DataSet();
-				dsDep=address.SelectAllDepartments();
-				dsEmp=address.SelectAllBaseInfs();
+				DataSet dsDep=address.SelectAllDepartments();
+				DataSet dsEmp=address.SelectAllBaseInfs();
 				for(int i=0;i<dsDep.Tables[0].Rows.Count;i++)
 				{
 					string str="depList["+i+"] = new  depClass(\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][0].ToString())+"\",\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][1].ToString())+"\",\""+HttpUtility.JavaScriptStringEncode(dsDep.Tables[0].Rows[i][2].ToString())+"\");"+"\n";
