@@ -115,7 +115,7 @@ namespace ralralix.Webs.MR
 			{
 
 				EmpBaseData EmpDs = new EmpBaseData();
-				DataTable Dtable = (DataTable)EmpDs.Tables["mrBaseInf"];
+				DataTable Dtable = EmpDs.Tables["mrBaseInf"];
 
 				DataRow UpdateRow = Dtable.NewRow(); //新增一行
 
