@@ -66,7 +66,7 @@ namespace ralralix.Webs.ExternalNet
 				if(outdt.Rows.Count>0)
 				{
 					DataRow dr=outdt.Rows[0];
-					HtmlTableCell cell=(HtmlTableCell)Table2.Rows[0].Cells[0];
+					HtmlTableCell cell=Table2.Rows[0].Cells[0];
 					cell.InnerHtml=dr["Out_Content"].ToString();
 				}
 				#endregion

@@ -6,7 +6,7 @@ namespace ralralix.Webs.ExternalNet
 	using System.Web.UI.HtmlControls;
 
 	/// <summary>
-	///		WebUserControl1 的摘要说明。
+	///		Footer 的摘要说明。
 	/// </summary>
 	public class Footer : System.Web.UI.UserControl
 	{

@@ -8,7 +8,7 @@ namespace ralralix.Webs.ExternalNet
 	using IThn.WebModules.Archives.Business;
 
 	/// <summary>
-	///		WebUserControl1 的摘要说明。
+	///		Header 的摘要说明。
 	/// </summary>
 	public class Header : System.Web.UI.UserControl
 	{
@@ -88,9 +88,9 @@ namespace ralralix.Webs.ExternalNet
 				string UserName=username.Text.Trim();
 				string isValidate="否";
 				string Message=result[1];
-				string []loginInfo={UserName,DateTime.Now.ToString(),isValidate,"",Request.UserHostAddress.ToString(),Message};
-				DbManagerLogininfo m1=new DbManagerLogininfo();
-				m1.insertLoginUser(loginInfo);
+				string []loginInfo={UserName,DateTime.Now.ToString(),isValidate,"",Request.UserHostAddress,Message};
+				DbManagerLogininfo loginLog=new DbManagerLogininfo();
+				loginLog.insertLoginUser(loginInfo);
 
 				Response.Write("<script language=javascript>");
 				Response.Write("window.alert('");
@@ -108,9 +108,9 @@ namespace ralralix.Webs.ExternalNet
 			string Message1="";
 			
 			Message1=result[1];
-			string []loginInfo1={UserName1,DateTime.Now.ToString(),isValidate1,"",Request.UserHostAddress.ToString(),Message1};
-			DbManagerLogininfo m2=new DbManagerLogininfo();
-			m2.insertLoginUser(loginInfo1);
+			string []loginInfo1={UserName1,DateTime.Now.ToString(),isValidate1,"",Request.UserHostAddress,Message1};
+			DbManagerLogininfo loginLog1=new DbManagerLogininfo();
+			loginLog1.insertLoginUser(loginInfo1);
 
 			Session["EmpID"]=int.Parse(result[0]);
 			Session["username"]=username.Text;

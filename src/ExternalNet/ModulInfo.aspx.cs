@@ -62,7 +62,7 @@ namespace ralralix.Webs.ExternalNet
 			}
 			click.Text=info.Out_Click.ToString();
 			string Content=info.Out_Content;//获取内容
-			HtmlTableCell cell=(HtmlTableCell)Table2.Rows[0].Cells[0];
+			HtmlTableCell cell=Table2.Rows[0].Cells[0];
 			cell.InnerHtml=Content;
 			//页面内容放置完毕
 			}

@@ -70,7 +70,7 @@ namespace ralralix.Webs.ExternalNet
 			}
 			click.Text=info.Out_Click.ToString();
 			string Content=info.Out_Content;//获取内容
-			HtmlTableCell cell=(HtmlTableCell)Table4.Rows[0].Cells[0];
+			HtmlTableCell cell=Table4.Rows[0].Cells[0];
 			cell.InnerHtml=Content;
 
 		}
