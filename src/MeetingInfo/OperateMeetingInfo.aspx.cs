@@ -634,9 +634,9 @@ namespace ralralix.Webs.MeetingInfo
 				MeetingBaseInfo meetingInfoBLL = new MeetingBaseInfo(meeID);
 				meetingInfoBLL.Mee_StartDate = fullTime;
 				
-				bool deleteSucceed = meetingInfoBLL.UpdatePutOffDateMeetingInfo();
+				bool updateSucceed = meetingInfoBLL.UpdatePutOffDateMeetingInfo();
 				
-				if(deleteSucceed)
+				if(updateSucceed)
 				{					
 					WriteOptLog("推迟会议" + meetingInfoBLL.Mee_Title + "到" + fullTime );
 					JScript.Alert("开会推迟成功！","OperateMeetingInfo.aspx");	
@@ -693,9 +693,9 @@ namespace ralralix.Webs.MeetingInfo
 				MeetingBaseInfo meetingInfoBLL = new MeetingBaseInfo(meeID);
 				meetingInfoBLL.Mee_CancelRuslt = cause.Text;
 				
-				bool deleteSucceed = meetingInfoBLL.UpdateCancelMeetingInfo();
+				bool updateSucceed = meetingInfoBLL.UpdateCancelMeetingInfo();
 				
-				if(deleteSucceed)
+				if(updateSucceed)
 				{					
 					WriteOptLog("取消会议" + meetingInfoBLL.Mee_Title + "信息");
 					JScript.Alert("会议取消成功！","OperateMeetingInfo.aspx");	
@@ -763,9 +763,9 @@ namespace ralralix.Webs.MeetingInfo
 				
 				meetingInfoBLL.Mee_FactPresenter = strFactPresent;
 				
-				bool deleteSucceed = meetingInfoBLL.UpdateFactPresentMeetingInfo();
+				bool updateSucceed = meetingInfoBLL.UpdateFactPresentMeetingInfo();
 				
-				if(deleteSucceed)
+				if(updateSucceed)
 				{					
 					WriteOptLog("会议出席考核" + meetingInfoBLL.Mee_Title + "信息");
 					JScript.Alert("会议出席考核完毕！","OperateMeetingInfo.aspx");	
@@ -825,9 +825,9 @@ namespace ralralix.Webs.MeetingInfo
 				MeetingBaseInfo meetingInfoBLL = new MeetingBaseInfo(meeID);
 				meetingInfoBLL.Mee_Summery = summrybox.Text;
 				
-				bool deleteSucceed = meetingInfoBLL.UpdateSummeryMeetingInfo();
+				bool updateSucceed = meetingInfoBLL.UpdateSummeryMeetingInfo();
 				
-				if(deleteSucceed)
+				if(updateSucceed)
 				{					
 					WriteOptLog("会议纪要" + meetingInfoBLL.Mee_Title + "信息");
 					JScript.Alert("会议纪要填写完毕！","OperateMeetingInfo.aspx");	
