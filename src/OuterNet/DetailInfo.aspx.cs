@@ -52,7 +52,7 @@ namespace ralralix.Webs.OuterNet
 				}
 				else
 				{
-				    ((Control)subTitle).Visible=false;
+				    subTitle.Visible=false;
 				}
 
 				click.Text=info.Out_Click.ToString();

@@ -30,7 +30,7 @@ namespace ralralix.Webs.OuterNet
 		protected System.Web.UI.HtmlControls.HtmlInputFile UpImage;
 		protected FreeTextBoxControls.FreeTextBox Content;
 		protected System.Web.UI.WebControls.RequiredFieldValidator Requiredfieldvalidator2;
-		private string [] textExtensions={".gif",".jpg",".png"};
+		private string [] imageExtensions={".gif",".jpg",".png"};
 		protected System.Web.UI.WebControls.DropDownList subcateg;
 
 		
@@ -104,46 +104,45 @@ namespace ralralix.Webs.OuterNet
 			    {
 				    string SavedFilePath=Server.MapPath(SaveDirectory);
                 
-				    string FlieTime=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+				    string FileTime=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
-				    FlieTime=FlieTime.Replace(":","");
+				    FileTime=FileTime.Replace(":","");
 				
-				    FlieTime=FlieTime.Replace("-","");
+				    FileTime=FileTime.Replace("-","");
 
-				    FlieTime=FlieTime.Replace(" ","");
+				    FileTime=FileTime.Replace(" ","");
 
-				    Random doc=new Random();
+				    Random random=new Random();
 
-				    FlieTime=FlieTime+doc.Next(100000);
+				    FileTime=FileTime+random.Next(100000);
 
                     String strFileName=Path.GetFileName(UpImage.PostedFile.FileName);
 
-				    int indexoffen=UpImage.PostedFile.FileName.IndexOf(":");
 
 				    string File_extension="";
 
-				    bool istrue=false;
+				    bool isImage=false;
 				
 				    if (strFileName.Length>=4)
 				    {
 					    File_extension=strFileName.Substring(strFileName.Length-4,4);
 
-					    for(int i=0;i<textExtensions.Length;i++)
+					    for(int i=0;i<imageExtensions.Length;i++)
 					    {
-						    if (textExtensions[i]==File_extension)
+						    if (imageExtensions[i]==File_extension)
 						    {
-							    istrue=true;
+							    isImage=true;
 							
 							    break;
 						    }
 					    }
 				    }
 				
-				    if(istrue)
+				    if(isImage)
 				    {
-					    UpImage.PostedFile.SaveAs(Path.Combine(SavedFilePath,FlieTime+File_extension));
+					    UpImage.PostedFile.SaveAs(Path.Combine(SavedFilePath,FileTime+File_extension));
 
-                        FileName=FlieTime+File_extension;
+                        FileName=FileTime+File_extension;
 
 						int resultInt=info.Create();
 

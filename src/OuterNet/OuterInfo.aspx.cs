@@ -50,13 +50,13 @@ namespace ralralix.Webs.OuterNet
 
 				if(outID=="")
 				{
-					((Control)Update).Visible=false;
+					Update.Visible=false;
 
 					droplistDataBind("首页");
 				}
 				else
 				{
-				    ((Control)Create).Visible=false;
+				    Create.Visible=false;
 					
 					Info info=new Info(int.Parse(outID));
 
