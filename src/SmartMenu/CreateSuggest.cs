@@ -127,8 +127,8 @@ namespace ralralix.Webs.SmartMenu
 					form.For_Category = "建议";
 					form.For_UserID = int.Parse(Empid);
 					form.For_Date =System.DateTime.Now; 
-					int bResult = form.Create();
-					if(bResult!= -1)
+					int result = form.Create();
+					if(result!= -1)
 					{
 						
 						SuggestsdgDataBind();
