@@ -50,14 +50,14 @@ namespace ralralix.Webs.ExternalNet
         private void Page_Load(object sender, System.EventArgs e)
         {
             //外网页面加载
-            dlDateBind(DataList1, "信息化政策法规");
-            dlDateBind(DataList2, "电子产品制造业");
-            dlDateBind(DataList3, "软件业法规");
-            dlDateBind(DataList4, "无线电管理");
+            dlDataBind(DataList1, "信息化政策法规");
+            dlDataBind(DataList2, "电子产品制造业");
+            dlDataBind(DataList3, "软件业法规");
+            dlDataBind(DataList4, "无线电管理");
             DGBind(UnInfo, "综合新闻", 7, 10);
             DGBind(NewsRep, "最新报道", 7, 10);
         }
-        public void dlDateBind(DataList dl, string category)
+        public void dlDataBind(DataList dl, string category)
         {//以dl  列表显示网页信息
             LawConsultation lawTmp = new LawConsultation();
             lawTmp.Law_Category = category;

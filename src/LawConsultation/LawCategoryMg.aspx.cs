@@ -36,11 +36,11 @@ namespace ralralix.Webs.LawConsultation
 			PageBegin("法律顾问",true);//检查用户合法性
 			if(!Page.IsPostBack)
 			{
-				dgDateBind();
+				dgDataBind();
 			}
 		}
 
-		public void dgDateBind()
+		public void dgDataBind()
 		{
 			LawCategory lawcateg = new LawCategory();
 			// Only what SelectLawCategAvalible returns is listed, and the pager labels are
@@ -95,7 +95,7 @@ namespace ralralix.Webs.LawConsultation
 				// if it is not numeric.
 				default : LawCategorydg.CurrentPageIndex = Convert.ToInt32(arg); break;
 			}
-			dgDateBind();
+			dgDataBind();
 		}
 
 		public void ShowStatsPage()
@@ -115,7 +115,7 @@ namespace ralralix.Webs.LawConsultation
 				if (goPage >= 0 && goPage < LawCategorydg.PageCount) 
 					LawCategorydg.CurrentPageIndex = goPage;
 			}
-			dgDateBind();
+			dgDataBind();
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -187,7 +187,7 @@ namespace ralralix.Webs.LawConsultation
 						{
 							this.WriteOptLog("添加法律类型" + Name.Text + "信息");
 
-							this.dgDateBind();
+							this.dgDataBind();
 						}
 						else
 						{
@@ -213,7 +213,7 @@ namespace ralralix.Webs.LawConsultation
 		private void LawCategorydg_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			this.LawCategorydg.CurrentPageIndex = e.NewPageIndex;
-			this.dgDateBind();
+			this.dgDataBind();
 		}
 
 		private void LawCategorydg_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -234,7 +234,7 @@ namespace ralralix.Webs.LawConsultation
 
 				if (LawCategorydg.Items.Count == 1 && LawCategorydg.CurrentPageIndex > 0)
 					LawCategorydg.CurrentPageIndex--;
-				this.dgDateBind();
+				this.dgDataBind();
 			}
 			else
 			{
@@ -263,7 +263,7 @@ namespace ralralix.Webs.LawConsultation
 				// change to show.
 				LawCategorydg.EditItemIndex = curindex;
 
-				this.dgDateBind();
+				this.dgDataBind();
 			}
 			else
 			{
@@ -274,7 +274,7 @@ namespace ralralix.Webs.LawConsultation
 		private void LawCategorydg_CancelCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			LawCategorydg.EditItemIndex = -1;
-			this.dgDateBind();
+			this.dgDataBind();
 		}
 
 		private void LawCategorydg_UpdateCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -305,7 +305,7 @@ namespace ralralix.Webs.LawConsultation
 						// Edit mode is cleared only after a save; when validation fails the row
 						// stays in edit mode.
 						LawCategorydg.EditItemIndex = -1;
-						this.dgDateBind();
+						this.dgDataBind();
 					}
 					else
 					{

@@ -39,11 +39,11 @@ namespace ralralix.Webs.LawConsultation
 
 				Law_Category.DataBind();
 
-				dgDateBind();
+				dgDataBind();
 			}
 		}
 
-		public void dgDateBind()
+		public void dgDataBind()
 		{
 			IThn.WebModules.Law.Business.LawConsultation law = new IThn.WebModules.Law.Business.LawConsultation();
 			
@@ -78,7 +78,7 @@ namespace ralralix.Webs.LawConsultation
 				// argument must be a numeric page index.
 				default : Lawdg.CurrentPageIndex = Convert.ToInt32(arg); break;
 			}
-			dgDateBind();
+			dgDataBind();
 		}
 
 		public void ShowStatsPage()
@@ -95,7 +95,7 @@ namespace ralralix.Webs.LawConsultation
 				if (goPage >= 0 && goPage < Lawdg.PageCount) 
 					Lawdg.CurrentPageIndex = goPage;
 			}
-			dgDateBind();
+			dgDataBind();
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -131,13 +131,13 @@ namespace ralralix.Webs.LawConsultation
 		{
 			// A new filter starts again at the first page.
 			this.Lawdg.CurrentPageIndex = 0;
-			this.dgDateBind();
+			this.dgDataBind();
 		}
 
 		private void Lawdg_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			this.Lawdg.CurrentPageIndex = e.NewPageIndex;
-			this.dgDateBind();
+			this.dgDataBind();
 		}
 
 		private void Lawdg_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
@@ -154,7 +154,7 @@ namespace ralralix.Webs.LawConsultation
 
 				if (Lawdg.Items.Count == 1 && Lawdg.CurrentPageIndex > 0)
 					Lawdg.CurrentPageIndex--;
-				this.dgDateBind();
+				this.dgDataBind();
 			}
 			else
 			{
