@@ -61,9 +61,9 @@ namespace ralralix.Webs.Pub
 			SqlConnection conn=new SqlConnection(strconn);
 			SqlCommand comm=new SqlCommand("Sp_PubRead",conn);
 			comm.CommandType=System.Data.CommandType.StoredProcedure;
-			SqlParameter paratitle=new SqlParameter("@pubCatg",SqlDbType.VarChar,50);
-			comm.Parameters.Add(paratitle);
-			paratitle.Value=cata;
+			SqlParameter paraCatg=new SqlParameter("@pubCatg",SqlDbType.VarChar,50);
+			comm.Parameters.Add(paraCatg);
+			paraCatg.Value=cata;
 			
 
 			DataSet ds=new DataSet();
