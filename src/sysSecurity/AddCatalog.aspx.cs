@@ -64,7 +64,7 @@ namespace ralralix.Webs.sysSecurity
 		{
 			// Both catalog codes must be numeric before any row is built; only name has no check
 			// here besides the page validators.
-			if ( ValidateUtil.isNumeric(tabid.Text.ToString()) && ValidateUtil.isNumeric(indexid.Text.ToString()) )
+			if ( ValidateUtil.isNumeric(tabid.Text) && ValidateUtil.isNumeric(indexid.Text) )
 			{
 				ralralix.Common.Data.CatalogData c = new ralralix.Common.Data.CatalogData();
 				// CatalogData is a typed dataset whose table "CatalogData" supplies the column

@@ -53,8 +53,8 @@ namespace ralralix.Webs.sysSecurity
 			EmpDB empdb=new EmpDB();
 			string name=EmpName;
 			string empid=Empid;
-			string oldpass=old_password.Text.ToString();
-			string newpass=new_password.Text.ToString();
+			string oldpass=old_password.Text;
+			string newpass=new_password.Text;
 			string[] str=empdb.Login(name,oldpass);
 			if(str[0]=="usererror"||str[0]=="pwderror"||str[0]=="noacount")
 				JScript.Alert("旧密码不正确！");

@@ -102,10 +102,10 @@ namespace ralralix.Webs.sysSecurity
             {
                 // An empty module name does nothing at all: no insert, no alert, and the fields
                 // are not cleared.
-                if (FuncName.Text.ToString() != "")
+                if (FuncName.Text != "")
                 {
                     AdminDB adminDB = new AdminDB();
-                    bool isSuccess = adminDB.InsertFuncInfo(FuncName.Text.ToString(), FuncDescription.Text.ToString());
+                    bool isSuccess = adminDB.InsertFuncInfo(FuncName.Text, FuncDescription.Text);
                     if (isSuccess == false) JScript.Alert("添加失败！");
                     else
                     {

@@ -58,7 +58,7 @@ namespace ralralix.Webs.sysSecurity
             // The "number" column is added fresh on each bind and holds a 1-based sequence over
             // the whole table, so numbering runs on across pages (second page of ten starts at
             // 11).
-            DataColumn dc = getalllogininfo.Columns.Add("number", Type.GetType("System.String"));
+            getalllogininfo.Columns.Add("number", typeof(string));
             for (int i = 0; i < getalllogininfo.Rows.Count; ++i)
             {
                 getalllogininfo.Rows[i]["number"] = (i + 1).ToString();
