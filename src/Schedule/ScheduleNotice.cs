@@ -59,7 +59,7 @@ namespace ralralix.Webs.Schedule
 
 					// Only the title is HTML-encoded. The id and day go into the link unquoted,
 					// and each row is appended to the label's existing text.
-					lblTotal.Text=lblTotal.Text+"<a  href=schaddup.aspx?reurl=schedule.aspx&id="+textID+"&day="+day+" title=显示日程安排详细信息 target='main'>"+"☉"+day+": "+HttpUtility.HtmlEncode(title)+"</a><br>";;
+					lblTotal.Text=lblTotal.Text+"<a  href=schaddup.aspx?reurl=schedule.aspx&id="+textID+"&day="+day+" title=显示日程安排详细信息 target='main'>"+"☉"+day+": "+HttpUtility.HtmlEncode(title)+"</a><br>";
 				}
 
 			}

@@ -123,8 +123,7 @@ namespace ralralix.Webs.Schedule
 		public DateTime sdate(int i)//给出星期X的数据
 		{
 			int d1=num(date);//d1表示所给日期的星期序列，#d1为今天是星期几#
-			DateTime d2=new DateTime();
-			d2=date;
+			DateTime d2=date;
 			TimeSpan d1span=new TimeSpan(d1,0,0,0);//以d1为变量得到一个d1天的序列
 			d2=d2.Subtract(d1span);//d2已被转化为上个星期天日期
 
@@ -214,10 +213,9 @@ namespace ralralix.Webs.Schedule
 		ScheduleDA da=new ScheduleDA();
 		
 		
-		DataTable dep=new DataTable();
 		// The filter is passed the display text of the selected items, not their values, so the
 		// "select all" entry is sent as its label.
-		dep=da.cpdepempread(dropBranch.SelectedItem.Text,dropDep.SelectedItem.Text,txtName.Text);
+		DataTable dep=da.cpdepempread(dropBranch.SelectedItem.Text,dropDep.SelectedItem.Text,txtName.Text);
 		
 		
 
@@ -228,10 +226,9 @@ namespace ralralix.Webs.Schedule
 			// holds only because the table was cleared first.
 			DepSchTB.Rows.Add(drtemp);
 			DepSchTB.Rows[i]["name"]=dep.Rows[i][0].ToString();
-			DataTable d0=new DataTable();
 			// Column 1 of the employee row is parsed as the employee id.
 			// ToShortDateString followed by Parse drops the time part of the day.
-			d0=da.cpdepschread(DateTime.Parse(sdate(0).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d0=da.cpdepschread(DateTime.Parse(sdate(0).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			int j=0;
 
 
@@ -248,8 +245,7 @@ namespace ralralix.Webs.Schedule
 				// "..". The items for one day are joined with <br>.
 				DepSchTB.Rows[i]["w0"]=DepSchTB.Rows[i]["w0"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d0.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t0)+"</A><br>";
 			}
-			DataTable d1=new DataTable();
-			d1=da.cpdepschread(DateTime.Parse(sdate(1).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d1=da.cpdepschread(DateTime.Parse(sdate(1).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d1.Rows.Count;j++)
 			{
 				if (d1.Rows[j][0].ToString().Length>4)
@@ -261,8 +257,7 @@ namespace ralralix.Webs.Schedule
 				{t1=d1.Rows[j][0].ToString();}
 				DepSchTB.Rows[i]["w1"]=DepSchTB.Rows[i]["w1"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d1.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t1)+"</A><br>";
 			}
-			DataTable d2=new DataTable();
-			d2=da.cpdepschread(DateTime.Parse(sdate(2).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d2=da.cpdepschread(DateTime.Parse(sdate(2).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d2.Rows.Count;j++)
 			{
 				if (d2.Rows[j][0].ToString().Length>4)
@@ -274,8 +269,7 @@ namespace ralralix.Webs.Schedule
 				{t2=d2.Rows[j][0].ToString();}
 				DepSchTB.Rows[i]["w2"]=DepSchTB.Rows[i]["w2"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d2.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t2)+"</A><br>";
 			}
-			DataTable d3=new DataTable();
-			d3=da.cpdepschread(DateTime.Parse(sdate(3).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d3=da.cpdepschread(DateTime.Parse(sdate(3).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d3.Rows.Count;j++)
 			{
 				if (d3.Rows[j][0].ToString().Length>4)
@@ -287,8 +281,7 @@ namespace ralralix.Webs.Schedule
 				{t3=d3.Rows[j][0].ToString();}
 				DepSchTB.Rows[i]["w3"]=DepSchTB.Rows[i]["w3"] + "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d3.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t3)+"</A><br>";
 			}
-			DataTable d4=new DataTable();
-			d4=da.cpdepschread(DateTime.Parse(sdate(4).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d4=da.cpdepschread(DateTime.Parse(sdate(4).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d4.Rows.Count;j++)
 			{
 				if (d4.Rows[j][0].ToString().Length>4)
@@ -300,8 +293,7 @@ namespace ralralix.Webs.Schedule
 				{t4=d4.Rows[j][0].ToString();}
 				DepSchTB.Rows[i]["w4"]=DepSchTB.Rows[i]["w4"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d4.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t4)+"</A><br>";
 			}
-			DataTable d5=new DataTable();
-			d5=da.cpdepschread(DateTime.Parse(sdate(5).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d5=da.cpdepschread(DateTime.Parse(sdate(5).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d5.Rows.Count;j++)
 			{
 				if (d5.Rows[j][0].ToString().Length>4)
@@ -313,8 +305,7 @@ namespace ralralix.Webs.Schedule
 				{t5=d5.Rows[j][0].ToString();}
 				DepSchTB.Rows[i]["w5"]=DepSchTB.Rows[i]["w5"]+ "☉<A href=SchAddUp.aspx?reurl=depsch.aspx&ID="+Int32.Parse(d5.Rows[j][1].ToString())+">"+HttpUtility.HtmlEncode(t5)+"</A><br>";
 			}
-			DataTable d6=new DataTable();
-			d6=da.cpdepschread(DateTime.Parse(sdate(6).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
+			DataTable d6=da.cpdepschread(DateTime.Parse(sdate(6).ToShortDateString()),Int32.Parse(dep.Rows[i][1].ToString()));
 			for(j=0 ;j<d6.Rows.Count;j++)
 			{
 				if (d6.Rows[j][0].ToString().Length>4)
@@ -468,7 +459,6 @@ namespace ralralix.Webs.Schedule
 	/// </summary>
 	protected void dropBranch_SelectedIndexChanged(object sender, System.EventArgs e)
 	{
-		string branch=this.dropBranch.SelectedItem.Text;
 		AdminDB admin=new AdminDB();
 		this.dropDep.DataSource=admin.GetDepByBranch(int.Parse(dropBranch.SelectedItem.Value));
 		this.dropDep.DataBind();
@@ -483,15 +473,15 @@ namespace ralralix.Webs.Schedule
 	/// </summary>
 	public int day(DateTime date)
 	{
-		int d=int.Parse(date.Day.ToString());
-		int tmpday=DateTime.DaysInMonth(int.Parse(date.Year.ToString()),int.Parse(date.Month.ToString()));
+		int d=date.Day;
+		int tmpday=DateTime.DaysInMonth(date.Year,date.Month);
 		if (d>tmpday) 
 		{d=d-tmpday;}
 		int lastdays;
-		if(int.Parse(date.Month.ToString())==1)
-			lastdays=DateTime.DaysInMonth(int.Parse(date.Year.ToString())-1,12);
+		if(date.Month==1)
+			lastdays=DateTime.DaysInMonth(date.Year-1,12);
 		else
-			lastdays=DateTime.DaysInMonth(int.Parse(date.Year.ToString()),int.Parse(date.Month.ToString())-1);
+			lastdays=DateTime.DaysInMonth(date.Year,date.Month-1);
 		if(d<1) 
 		{
 			d=d+lastdays;
