@@ -189,9 +189,9 @@ namespace ralralix.Webs.DataMaintenance
 				string mainContent=((TextBox)e.Item.Cells[2].Controls[0]).Text.Trim();
 				if(mainContent!="")
 				{
-					DataMaintenance mainNews=new DataMaintenance(mainId);
-					mainNews.Mai_Content=mainContent;
-					mainNews.Update();
+					DataMaintenance M_main=new DataMaintenance(mainId);
+					M_main.Mai_Content=mainContent;
+					M_main.Update();
 					
 					// Leave edit mode before rebinding so the saved row shows as read-only again.
 					mainIndexdg.EditItemIndex = -1;

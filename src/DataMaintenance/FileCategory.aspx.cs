@@ -199,9 +199,9 @@ namespace ralralix.Webs.DataMaintenance
 				string mainContent=((TextBox)e.Item.Cells[2].Controls[0]).Text.Trim();
 				if(mainContent!="")
 				{
-					DataMaintenance mainNews=new DataMaintenance(mainId);
-					mainNews.Mai_Content=mainContent;
-					mainNews.Update();
+					DataMaintenance M_main=new DataMaintenance(mainId);
+					M_main.Mai_Content=mainContent;
+					M_main.Update();
 					
 					// Clear edit mode before rebinding so the row renders read-only.
 					mainIndexdg.EditItemIndex = -1;
