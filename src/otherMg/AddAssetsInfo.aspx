@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../AddAssetsInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddAssetsInfo" %>
+<%@ Page language="c#" Codebehind="AddAssetsInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddAssetsInfo" %>
 <html>
 <head><title>添加资产</title></head>
 <body>

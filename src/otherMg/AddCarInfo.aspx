@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../AddCarInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddCarInfo" %>
+<%@ Page language="c#" Codebehind="AddCarInfo.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddCarInfo" %>
 <html>
 <head><title>添加车辆</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../AddOthrModuel.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddOthrModuel" ValidateRequest="false" %>
+<%@ Page language="c#" Codebehind="AddOthrModuel.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddOthrModuel" ValidateRequest="false" %>
 <%@ Register TagPrefix="rtf" Namespace="HangamaHouse" Assembly="WebControls" %>
 <html>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../AddReimb.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddReimb" %>
+<%@ Page language="c#" Codebehind="AddReimb.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AddReimb" %>
 <html>
 <head><title>添加报销</title></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="../AssetsMg.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AssetsMg" %>
+<%@ Page language="c#" Codebehind="AssetsMg.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.AssetsMg" %>
 <html>
 <head><title>资产管理</title></head>
 <body>
