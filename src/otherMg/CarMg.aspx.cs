@@ -38,8 +38,8 @@ namespace ralralix.Webs.otherMg
 			conn.Open();
 			SqlDataAdapter da=new SqlDataAdapter();
 			da.SelectCommand=cmd;
-			da.Fill(ds,"pubinfo");
-			dgContent.DataSource=ds.Tables["pubinfo"];
+			da.Fill(ds,"carinfo");
+			dgContent.DataSource=ds.Tables["carinfo"];
 			dgContent.DataBind();
 			conn.Close();
 		}

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="CarModuelMg.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.othrModuelMg" %>
+<%@ Page language="c#" Codebehind="othrModuelMg.aspx.cs" AutoEventWireup="false" Inherits="ralralix.Webs.otherMg.othrModuelMg" %>
 <html>
 <head><title>其他信息</title></head>
 <body>
