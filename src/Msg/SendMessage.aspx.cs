@@ -100,7 +100,6 @@ namespace ralralix.Webs.Msg
 					uctrlAccessory.Accessory = ds.Tables["draftmsg"].Rows[0]["Accessory"].ToString();
 					uctrlAccessory.AccessoryID = ds.Tables["draftmsg"].Rows[0]["AccessoryID"].ToString();
 					txtSend.Text = System.Convert.ToDateTime(ds.Tables["draftmsg"].Rows[0]["SendDate"].ToString()).Date.ToString("d");
-					string str_Selected = ds.Tables["draftmsg"].Rows[0]["Important"].ToString();
 					if( "True" == ds.Tables["draftmsg"].Rows[0]["Important"].ToString() )
 					{
 						radImportant.Checked = true;
