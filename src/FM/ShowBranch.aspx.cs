@@ -120,7 +120,6 @@ namespace ralralix.Webs.FM
 		{
 			int rightType=System.Convert.ToInt32(Session["RightType"]);
 						
-			int nCnt = lstSelBranch.Items.Count;
 			for( int i=0; i<lstSelBranch.Items.Count; i++ )
 			{
 				FileRight fr=new FileRight();

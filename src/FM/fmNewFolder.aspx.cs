@@ -67,13 +67,13 @@ namespace ralralix.Webs.FM
                     if (id == 0)
                     {
                         lblLocation.Text = "C:\\";
-                        lblCDate.Text = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString(); ;
+                        lblCDate.Text = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString();
                         lblEName.Text = EmpName;
                     }
                     else if (id != 0)
                     {
                         lblLocation.Text = "---" + GetPath(id);
-                        lblCDate.Text = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString(); ;
+                        lblCDate.Text = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString();
                         lblEName.Text = EmpName;
                     }
                 }
@@ -97,7 +97,6 @@ namespace ralralix.Webs.FM
                 //编辑文件夹ok
                 else if (id != 0 && type == -3 && docid != 0)//编辑子文件夹
                 {
-                    int tmp = docid;
                     FileData data = new FileA().LoadSubFolder(id);
                     DataView dataView = data.Tables["fmDocFolder"].DefaultView;
                     DateTime dt = Convert.ToDateTime(dataView[0].Row[7].ToString());
