@@ -60,7 +60,7 @@ namespace ralralix.Webs.OuterNet
 				strTemp=strTemp.Replace(" ", "&nbsp;");//空格用HTML编码
 				strTemp=strTemp.Replace("\r\n", "<br>");//换行用HTML编码。
 							
-				((HtmlContainerControl)Feedcontent.Rows[0].Cells[0]).InnerHtml=strTemp;
+				Feedcontent.Rows[0].Cells[0].InnerHtml=strTemp;
 
 			}
 

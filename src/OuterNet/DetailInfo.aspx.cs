@@ -59,7 +59,7 @@ namespace ralralix.Webs.OuterNet
 
 				string strTemp=info.Out_Content;
 				
-				((HtmlContainerControl)Table2.Rows[0].Cells[0]).InnerHtml=strTemp;
+				Table2.Rows[0].Cells[0].InnerHtml=strTemp;
 			}
 		}
 
